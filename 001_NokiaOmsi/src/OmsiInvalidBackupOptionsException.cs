@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Nokia.Omsi
+{
+    /// <summary>
+    /// An exception that is thrown when the backup options specified for a backup
+    /// are invalid.
+    /// </summary>
+    [Serializable]
+    public class OmsiInvalidBackupOptionsException : OmsiException
+    {
+        #region Constructors
+        /// <summary>
+        /// Initializes a new instance of the OmsiInvalidBackupOptionsException class.
+        /// </summary>
+        public OmsiInvalidBackupOptionsException()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the OmsiInvalidBackupOptionsException class with
+        /// a specified error message.
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        public OmsiInvalidBackupOptionsException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the OmsiInvalidBackupOptionsException class with
+        /// a specified error message and a reference to the inner exception
+        /// that is the cause of this exception.
+        /// </summary>
+        /// <param name="message">The error message that explains the reason for the exception.</param>
+        /// <param name="inner">The exception that is the cause of the current exception.
+        /// If the innerException parameter is not a null reference, the current exception
+        /// is raised in a catch block that handles the inner exception.</param>
+        public OmsiInvalidBackupOptionsException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the OmsiInvalidBackupOptionsException class with
+        /// serialized data.
+        /// </summary>
+        /// <param name="info">The System.Runtime.Serialization.SerializationInfo that holds the serialized
+        /// object data about the exception being thrown.</param>
+        /// <param name="context">The System.Runtime.Serialization.StreamingContext that
+        /// contains contextual information about the source or destination.</param>
+        protected OmsiInvalidBackupOptionsException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+        #endregion
+    }
+}
