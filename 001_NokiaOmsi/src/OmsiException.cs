@@ -8,6 +8,7 @@ namespace Nokia.Omsi
 	public partial class OmsiException : Exception
 	{
         public OmsiException() : base() { }
+        public OmsiException(string message) : base(message) { }
         public OmsiException(string message, Exception inner) : base(message, inner) { }
 
         /// <summary>

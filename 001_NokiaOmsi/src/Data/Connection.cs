@@ -136,7 +136,7 @@ namespace Nokia.Omsi.Data
                     if (copy != null)
                     {
                         var statusArg = new OmsiConnectionStatusChangeEventArgs(
-                            value ? ConnectionStatus.ConnectionPresentPhonePresent : ConnectionStatus.ConnectionPresentPhoneNotPresent);
+                            value ? ConnectionStatus.PhoneConnected : ConnectionStatus.PhoneDisconnected);
                         copy(this, statusArg);
                     }
                 }

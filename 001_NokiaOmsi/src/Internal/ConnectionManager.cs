@@ -130,7 +130,7 @@ namespace Nokia.Omsi.Internal
                     oldConnection.Description = connection.Description;
                     if (oldConnection.IsPhoneConnected != connection.IsPhoneConnected)
                     {
-                        this.tracer.TraceVerbose("Settings connection {0} status to: [{1}].", connection.Id, connection.IsPhoneConnected ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
+                        this.tracer.TraceVerbose("Settings connection {0} status to: [{1}].", connection.Id, connection.IsPhoneConnected ? ConnectionStatus.PhoneConnected : ConnectionStatus.PhoneDisconnected);
                         oldConnection.IsPhoneConnected = connection.IsPhoneConnected;
                     }
                 }
@@ -138,7 +138,7 @@ namespace Nokia.Omsi.Internal
                 {
                     Connection newConnection = new Connection(connection.Id, connection.IsPhoneConnected, connection.Description);
 
-                    this.tracer.TraceVerbose("Starting to track connection {0} with initial state: [{1}].", connection.Id, connection.IsPhoneConnected ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
+                    this.tracer.TraceVerbose("Starting to track connection {0} with initial state: [{1}].", connection.Id, connection.IsPhoneConnected ? ConnectionStatus.PhoneConnected : ConnectionStatus.PhoneDisconnected);
 
                     // An existing Connection instance is updated in place and never replaced, so
                     // callers holding it see later status changes.
@@ -176,7 +176,7 @@ namespace Nokia.Omsi.Internal
                         {
                             Connection newConnection = new Connection(c.Id, c.IsPhoneConnected, c.Description);
                             this.connections[newConnection.Id] = newConnection;
-                            this.tracer.TraceVerbose("Starting to track connection {0} with initial state: [{1}].", c.Id, c.IsPhoneConnected ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
+                            this.tracer.TraceVerbose("Starting to track connection {0} with initial state: [{1}].", c.Id, c.IsPhoneConnected ? ConnectionStatus.PhoneConnected : ConnectionStatus.PhoneDisconnected);
                         }
                     }
                 }

@@ -194,7 +194,7 @@ namespace Nokia.Omsi.Extended.v10
         {
             try
             {
-                if (firmwareVersionFilter == FirmwareVersionFilter.NoFilter && downgradeEnabled)
+                if (firmwareVersionFilter == FirmwareVersionFilter.OnlyNewestFirmwareVersion && downgradeEnabled)
                 {
                     throw new ArgumentException("Illegal parameter combination.");
                 }

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using Nokia.Omsi.Common;
-using Nokia.Omsi.Common.Management;
 using Nokia.Omsi.Internal.Messaging.DataTypes.Extended;
 using Nokia.Omsi.Internal.Messaging.Framework.Client;
 

@@ -31,7 +31,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
             Guid actionId = new Guid(ActionId);
             // The router is looked up per action, so callbacks for concurrent actions are
             // dispatched independently.
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             // The failure code and description are passed through unchanged; mapping them to
             // exceptions happens elsewhere.
             extendedRouter.ActionFailed(actionId, ResultCode, Description);
@@ -41,7 +41,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
         public void ProgressReport(string ActionId, int ActivityCode, string ActivityName, int ActivityProgress, int TotalActionProgress)
         {
             Guid actionId = new Guid(ActionId);
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             // Both the per-activity and total progress values are forwarded as received; no range
             // check is applied here.
             extendedRouter.ProgressReport(actionId, ActivityCode, ActivityName, ActivityProgress, TotalActionProgress);
@@ -51,7 +51,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
         public void GetPhoneModelInfoAsyncResult(string ActionId, PhoneModelInformation PhoneModelInformation, string SalesName)
         {
             Guid actionId = new Guid(ActionId);
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             // SalesName is received but not forwarded; only the model information reaches the
             // router.
             extendedRouter.GetPhoneModelInfoResult(actionId, PhoneModelInformation);
@@ -61,7 +61,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
         public void WriteQueuedSettingsFilesToPhoneAsyncResult(string ActionId)
         {
             Guid actionId = new Guid(ActionId);
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             extendedRouter.WriteQueuedSettingsFilesToPhoneResult(actionId);
         }
 
@@ -73,7 +73,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
         public void userInteraction(string actionID, int dialogCode, int dialogType, string dialogTitle, string dialogMessage, string[] texts, int choiceSet)
         {
             Guid actionId = new Guid(actionID);
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             // The texts array and choiceSet are passed as received, including a null array.
             extendedRouter.UserInteraction(actionId, dialogCode, dialogType, dialogTitle, dialogMessage, texts, choiceSet);
         }
@@ -82,7 +82,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
         public void getPhoneTestDefinitionsResult(string actionID, SoapBase64Binary testDefinitions)
         {
             Guid actionId = new Guid(actionID);
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             // The base64 payload is unwrapped to its raw bytes before forwarding; a null
             // testDefinitions would throw here.
             extendedRouter.GetPhoneTestDefinitionsResult(actionId, testDefinitions.Value);
@@ -92,7 +92,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Server
         public void phoneManualTestResult(string actionID, SoapBase64Binary fullResult)
         {
             Guid actionId = new Guid(actionID);
-            ExtendedMessageRouter extendedRouter = SessionTracker.GetExtendedRouter(actionId);
+            ExtendedMessageRouter extendedRouter = (ExtendedMessageRouter)SessionTracker.GetExtendedRouter(actionId);
             // Same unwrapping as test definitions: the router receives the decoded byte array.
             extendedRouter.PhoneManualTestResult (actionId, fullResult.Value);
         }
