@@ -24,11 +24,11 @@ namespace Nokia.Omsi.Framework
         string omsiLocationIdString = "";
         string omsiDirectory = "";
         /// <summary>
-        /// Used for ids read from the registry. omsiLocationIdString is left empty on this path, so
-        /// LocationId and ToString show "" for these instances.
+        /// Used for ids read from the registry.
         /// </summary>
         private Location(string locationId)
         {
+            omsiLocationIdString = locationId;
             omsiDirectory = GetServiceLayerInstallPath(locationId);
             //OmsiFramework is installed and omsiDirectory can be found no need to ask.
             FromPath();
@@ -107,7 +107,7 @@ namespace Nokia.Omsi.Framework
 
             if (!File.Exists(configurationFile))
             {
-                throw new FileNotFoundException(Framework.Strings.exceptionOmsiConfigurationFileNotFound, configurationFile);
+                throw new FileNotFoundException(string.Format(Framework.Strings.exceptionOmsiConfigurationFileNotFound, configurationFile), configurationFile);
             }
 
             string configText;

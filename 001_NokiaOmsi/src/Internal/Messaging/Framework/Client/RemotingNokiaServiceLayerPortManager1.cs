@@ -23,6 +23,7 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client
                 url += "/";
             Type _jtype = this.GetType();
             ConfigureProxy(_jtype, url + _jtype.Name);
+            _tp = Activator.GetObject(_jtype, url + _jtype.Name);
         }
 
         public object RemotingReference

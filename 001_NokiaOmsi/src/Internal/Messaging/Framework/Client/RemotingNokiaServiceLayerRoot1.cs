@@ -15,6 +15,7 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client {
             if (!url.EndsWith("/")) url += "/";
             System.Type clientType = this.GetType();
             this.ConfigureProxy(clientType, url + clientType.Name);
+            _tp = Activator.GetObject(clientType, url + clientType.Name);
         }
         
         public object RemotingReference {

@@ -33,6 +33,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
 			// name; a subclass would target a different endpoint.
 			Type _type = this.GetType();
 			ConfigureProxy(_type,Url+_type.Name);
+			_tp = Activator.GetObject(_type, Url + _type.Name);
 			// Preloading registers the SOAP type mappings of the complex types passed or returned
 			// here, so they can be read before the first call that carries them.
 			System.Runtime.Remoting.SoapServices.PreLoad(typeof(NslSettingsFile));

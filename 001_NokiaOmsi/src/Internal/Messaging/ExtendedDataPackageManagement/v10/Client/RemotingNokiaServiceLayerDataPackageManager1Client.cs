@@ -23,6 +23,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDataPackageManagement.v10.Client
                 Url = Url + "/";
             System.Type type = this.GetType();
             ConfigureProxy(type, Url + type.Name);
+            _tp = Activator.GetObject(type, Url + type.Name);
         }
 
         public object RemotingReference

@@ -24,6 +24,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			}	    
 			Type _jtype = GetType();
 			ConfigureProxy(_jtype, Url + _jtype.Name); 
+			_tp = Activator.GetObject(_jtype, Url + _jtype.Name);
 
             // Preloads the SOAP mapping for NslVariantPackageInfo so the remoting SOAP formatter
             // can resolve that XML type when it appears in messages.
