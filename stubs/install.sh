@@ -10,6 +10,7 @@ dir="${NSL_INSTALL_DIR:-/opt/servicelayer}"
 port="${NSL_ROOT_PORT:-18600}"
 mkdir -p "$dir"
 dotnet build -nologo -v q -c Release -o "$dir" "$here/NslHost/NslHost.csproj" >/dev/null
+mv -f "$dir/Nokia.Omsi.exe" "$dir/nsl_host.exe"
 gcc -shared -fPIC -O2 -Wall -o "$dir/libnsl_loader.so" "$here/nsl_loader/nsl_loader.c"
 printf '<nsl_config>\n  <root_port>%s</root_port>\n</nsl_config>\n' "$port" > "$dir/nsl_config.cfg"
 csharp -e "var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\Nokia\\Service Layer\\C\");

@@ -1,10 +1,27 @@
-// Example of 001_NokiaOmsi: loads the service-layer host (the stand-in that stubs/install.sh
-// installs), prints its endpoints, ports and reference count, and unloads it.
+// Example of 001_NokiaOmsi against the service-layer host stand-in that stubs/install.sh installs:
+// loads the host and prints its endpoints, ports and reference count, drives a phone through the
+// extension interface, and unloads the host.
 namespace OmsiExample
 {
     using System;
+    using System.IO;
+    using System.Text;
+    using Nokia.Omsi;
+    using Nokia.Omsi.Data;
+    using Nokia.Omsi.Extended.v10;
     using Nokia.Omsi.Framework;
+    using Nokia.Omsi.Internal;
     using Nokia.Omsi.Internal.Utils;
+    using Nokia.Omsi.Module;
+
+    /// <summary>The library's caller owns the module that hands the library its session id.</summary>
+    public class ExampleModule : IModule
+    {
+        public string SessionId
+        {
+            get { return "example-session"; }
+        }
+    }
 
     public static class Program
     {
@@ -22,6 +39,36 @@ namespace OmsiExample
             Console.WriteLine("Module listening port: {0}", loader.GetModuleListeningPortNumber());
             Console.WriteLine("Extended listening port: {0}", loader.GetExtendedListeningPortNumber());
             Console.WriteLine("Reference count: {0}", loader.GetNslReferenceCount());
+
+            var module = new ExampleModule();
+            var connections = new ConnectionManager(tracer);
+            connections.UpdateStatus(new ConnectionDTO("USB1", true, "Phone on USB1"));
+            Connection connection = connections.GetConnection("USB1");
+            var extended = new OmsiExtended(module, loader.GetExtendedEndpoint(), (ushort)loader.GetExtendedListeningPortNumber(), tracer);
+            extended.SetApplicationInfo(new ApplicationInfo("Example vendor", "OmsiExample", "1.0"));
+            Console.WriteLine("PSN on {0}: {1}", connection.Id, extended.GetTerminalPsn(connection));
+            extended.GetPhoneModelInfoProgress += (s, e) => Console.WriteLine("  progress: {0}", e.TotalActionProgress);
+            PhoneModelInformation model = extended.GetPhoneModelInfo(connection, "RM-133");
+            Console.WriteLine("Phone model: {0}", model.ModelName);
+
+            string settingsPath = Path.Combine(Path.GetTempPath(), "omsi-example-settings.txt");
+            var settingsFile = new PhoneSettingsFile { Type = "ringtones", FullPath = settingsPath };
+            extended.SaveSettingsToFile(connection, "volume=7", settingsFile);
+            Console.WriteLine("Settings loaded from {0}: {1}", settingsPath, extended.LoadSettingsFromFile(connection, settingsFile));
+            extended.QueueSettingsFile(connection, settingsFile);
+            extended.WriteQueuedSettingsFilesToPhoneProgress += (s, e) => Console.WriteLine("  writing: {0}%", e.TotalActionProgress);
+            extended.WriteQueuedSettingsFilesToPhone(connection);
+            Console.WriteLine("Queued settings written.");
+
+            extended.UserInteractionEvent += (s, e) =>
+            {
+                Console.WriteLine("Asked: {0} Answering yes.", e.DialogMessage);
+                e.ChoiceIdResult = ChoiceId.Yes;
+            };
+            byte[] result = extended.PhoneManualTest(connection, Encoding.UTF8.GetBytes("display"));
+            Console.WriteLine("Manual test result: {0}", Encoding.UTF8.GetString(result));
+            extended.Dispose();
+
             loader.UnloadNsl();
             Console.WriteLine("Host unloaded: {0}", !loader.IsNslLoaded);
         }

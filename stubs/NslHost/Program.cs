@@ -19,6 +19,12 @@ namespace NslHost
         /// <summary>The base URL of every service this host offers.</summary>
         public static string BaseUrl;
 
+        /// <summary>A callback URL of the library, pointed at this machine with its port and path kept.</summary>
+        public static string Local(string url)
+        {
+            return new UriBuilder(url) { Host = "127.0.0.1" }.Uri.ToString();
+        }
+
         public static void Main()
         {
             string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nsl_config.cfg"));
@@ -28,7 +34,8 @@ namespace NslHost
             var server = new SoapServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
             ChannelServices.RegisterChannel(new HttpChannel(properties, new SoapClientFormatterSinkProvider(), server), false);
             foreach (Type type in new[] { typeof(Nokia.Omsi.Internal.Messaging.Framework.Client.RemotingNokiaServiceLayerRoot1),
-                                          typeof(Nokia.Omsi.Internal.Messaging.Framework.Client.RemotingNokiaServiceLayerPortManager1) })
+                                          typeof(Nokia.Omsi.Internal.Messaging.Framework.Client.RemotingNokiaServiceLayerPortManager1),
+                                          typeof(Nokia.Omsi.Internal.Messaging.Extended.v10.Client.RemotingNokiaServiceLayerOmsiEx1Client) })
             {
                 RemotingConfiguration.RegisterWellKnownServiceType(type, type.Name, WellKnownObjectMode.Singleton);
             }

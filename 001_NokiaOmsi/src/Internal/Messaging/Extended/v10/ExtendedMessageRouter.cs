@@ -607,9 +607,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             }
             catch (Exception ex)
             {
-                // The exception message names GetPhoneModelInfoAsync although this is the save
-                // path.
-                throw new CommunicationException("GetPhoneModelInfoAsync failed.", ex);
+                throw new CommunicationException("SaveSettingsToFile failed.", ex);
             }
         }
 
