@@ -1,6 +1,7 @@
 // Example of 001_NokiaOmsi against the service-layer host stand-in that stubs/install.sh installs:
 // loads the host and prints its endpoints, ports and reference count, drives a phone through the
-// extension interface, and unloads the host.
+// extension interface, looks up packages through the download manager, sets the data package
+// manager, and unloads the host.
 namespace OmsiExample
 {
     using System;
@@ -9,6 +10,8 @@ namespace OmsiExample
     using Nokia.Omsi;
     using Nokia.Omsi.Data;
     using Nokia.Omsi.Extended.v10;
+    using Nokia.Omsi.ExtendedDataPackageManagement.v10;
+    using Nokia.Omsi.ExtendedDownloadManager.v10;
     using Nokia.Omsi.Framework;
     using Nokia.Omsi.Internal;
     using Nokia.Omsi.Internal.Utils;
@@ -68,6 +71,26 @@ namespace OmsiExample
             byte[] result = extended.PhoneManualTest(connection, Encoding.UTF8.GetBytes("display"));
             Console.WriteLine("Manual test result: {0}", Encoding.UTF8.GetString(result));
             extended.Dispose();
+
+            var downloads = new DownloadManager(module, loader.GetDownloadManagerEndpoint(), tracer);
+            downloads.SetProxy(DownloadManagerProxyAccessType.Direct, "", "");
+            string session = downloads.Login(1, "operator", "secret", "http://127.0.0.1:1/nol", "http://127.0.0.1:1/posti", 0);
+            Console.WriteLine("Logged in, download session {0}", session);
+            downloads.DownloadManagerProgress += (s, e) => Console.WriteLine("  {0}: {1}%", e.ActivityName, e.ActivityProgress);
+            Console.WriteLine("Product codes of RM-133: {0}", string.Join(", ", downloads.GetListOfProductCodes2(session, "RM-133")));
+            foreach (VariantPackageInfo package in downloads.GetVariantPackagesInfo2(session, "RM-133", "", 0, 0, 1))
+            {
+                Console.WriteLine("Newest package: {0} {1} ({2})", package.ProductCode, package.SwVersion, package.VariantPackageDescription);
+            }
+            Console.WriteLine("Logged out of {0}", downloads.Logout(session));
+
+            var packages = new DataPackageManagement(module, loader.GetDataPackageManagementEndpoint(), tracer);
+            packages.SetMode(DataPackageManagerMode.OfflineOnline);
+            packages.SetStorageDirectory("/var/tmp/packages");
+            packages.SetSearchDirectoryList(new[] { "/media/packages", "/srv/packages" });
+            Console.WriteLine("Data package mode: {0}", packages.GetMode());
+            Console.WriteLine("Storage directory: {0}", packages.GetStorageDirectory());
+            Console.WriteLine("Search directories: {0}", string.Join(", ", packages.GetSearchDirectoryList()));
 
             loader.UnloadNsl();
             Console.WriteLine("Host unloaded: {0}", !loader.IsNslLoaded);

@@ -35,7 +35,9 @@ namespace NslHost
             ChannelServices.RegisterChannel(new HttpChannel(properties, new SoapClientFormatterSinkProvider(), server), false);
             foreach (Type type in new[] { typeof(Nokia.Omsi.Internal.Messaging.Framework.Client.RemotingNokiaServiceLayerRoot1),
                                           typeof(Nokia.Omsi.Internal.Messaging.Framework.Client.RemotingNokiaServiceLayerPortManager1),
-                                          typeof(Nokia.Omsi.Internal.Messaging.Extended.v10.Client.RemotingNokiaServiceLayerOmsiEx1Client) })
+                                          typeof(Nokia.Omsi.Internal.Messaging.Extended.v10.Client.RemotingNokiaServiceLayerOmsiEx1Client),
+                                          typeof(Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client.RemotingNokiaServiceLayerDownloadManager1Client),
+                                          typeof(Nokia.Omsi.Internal.Messaging.ExtendedDataPackageManagement.v10.Client.RemotingNokiaServiceLayerDataPackageManager1Client) })
             {
                 RemotingConfiguration.RegisterWellKnownServiceType(type, type.Name, WellKnownObjectMode.Singleton);
             }

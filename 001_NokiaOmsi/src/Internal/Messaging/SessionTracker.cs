@@ -73,10 +73,8 @@ namespace Nokia.Omsi.Internal.Messaging
             {
                 if (downloadManagerRouters.Contains(downloadManagerMessageRouter))
                 {
-                    // The message names the extended router even though this registers a download
-                    // manager router.
                     throw new InvalidOperationException(
-                            "The specified extended message router is already registered.");
+                            "The specified download manager message router is already registered.");
                 }
                 
                 downloadManagerRouters.Add(downloadManagerMessageRouter);
@@ -274,10 +272,8 @@ namespace Nokia.Omsi.Internal.Messaging
                 }
             }
             
-            // The message says extended router even though the lookup is over download manager
-            // routers.
             throw new ArgumentException(
-                    "No registered extended message router " + 
+                    "No registered download manager message router " + 
                     "has sent a message corresponding to the specified action id.", 
                                     "actionId");
         }

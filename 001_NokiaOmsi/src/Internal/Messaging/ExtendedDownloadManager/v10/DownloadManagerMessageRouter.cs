@@ -102,11 +102,11 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			// The lookup uses the router's stored sessionId field, not the SessionID argument.
 			if (this.m_map_of_sessionID.TryGetValue(sessionId, out actionID))
 			{
+				// Removed before the operation ends, so its caller can start the next action for the
+				// session at once.
+				this.m_map_of_sessionID.Remove(sessionId);
 				this.Operations.SetOperationAsFailed(actionID, actionFailed);
 			}
-			// The entry is removed even if nothing matched, so a later event for the same session
-			// cannot reach a finished operation.
-			this.m_map_of_sessionID.Remove(sessionId);
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			}
 			catch (Exception ex)
 			{
-				throw new CommunicationException("SetMode failed.", ex);
+				throw new CommunicationException("SetProxy failed.", ex);
 			}
 		}
 
@@ -303,10 +303,10 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			Guid actionId;
 			if (this.m_map_of_sessionID.TryGetValue(sessionId, out actionId))
 			{
+				this.m_map_of_sessionID.Remove(sessionId);
 				this.Operations.SetOperationAsComplete(actionId,
 												sessionId, true);
 			}
-			this.m_map_of_sessionID.Remove(sessionId);
 		}
 		#endregion
 
@@ -336,7 +336,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			}
 			catch (Exception e)
 			{
-				throw new CommunicationException("Logout failed.", e);
+				throw new CommunicationException("GetVariantPackagesInfo2 failed.", e);
 			}
 		}
 
@@ -370,11 +370,10 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			Guid actionId;
 			if (this.m_map_of_sessionID.TryGetValue(sessionId, out actionId))
 			{
+				this.m_map_of_sessionID.Remove(sessionId);
 				this.Operations.SetOperationAsComplete(actionId,
 												variantPackageInfo, true);
 			}
-			// Removed even when unmatched, as in the other handlers.
-			this.m_map_of_sessionID.Remove(sessionId);
 		}
 		#endregion
 
@@ -400,7 +399,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			}
 			catch (Exception e)
 			{
-				throw new CommunicationException("Logout failed.", e);
+				throw new CommunicationException("GetListOfProductCodes2 failed.", e);
 			}
 		}
 
@@ -423,10 +422,10 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			Guid actionId;
 			if (this.m_map_of_sessionID.TryGetValue(sessionId, out actionId))
 			{
+				this.m_map_of_sessionID.Remove(sessionId);
 				this.Operations.SetOperationAsComplete(actionId,
 												productCodes, true);
 			}
-			this.m_map_of_sessionID.Remove(sessionId);
 		}
 		#endregion
 
