@@ -9,12 +9,7 @@ using System.Windows;
 using System;
 using Nokia.Maps.Services.Dto;
 using Nokia.Maps.Services.Entities;
-using Nokia.Maps.Services.Entities.Extended;
-using Nokia.Maps.Services.Entities.Routing;
 using Nokia.Maps.Services.OneBoxSearch;
-using Microsoft.Phone.Net.NetworkInformation;
-using Nokia.Maps.Services.Parsers;
-using Nokia.Maps.Services.Parsers.Json;
 
 namespace Nokia.Maps.Services {
 	public class DataRequestService : LocalSearchBase, IApplicationService {
@@ -39,6 +34,22 @@ namespace Nokia.Maps.Services {
 		void Search_Complete(object sender, EventArgs e) {
 			var response = sender as UnstructuredSearchRequest;
 			DoCompleted(response.Handle, response.Query, RequestKind.Deals, response.Result, HttpStatusCode.OK);
+		}
+
+		/// <summary>
+		/// A failed search still completes its handle, with no result.
+		/// </summary>
+		void Search_Faulted(object sender, EventArgs e) {
+			var response = sender as UnstructuredSearchRequest;
+			DoCompleted(response.Handle, response.Query, RequestKind.Deals, null, HttpStatusCode.ServiceUnavailable);
+		}
+
+		/// <summary>
+		/// A cancelled search still completes its handle, with no result.
+		/// </summary>
+		void Search_Cancelled(object sender, EventArgs e) {
+			var response = sender as UnstructuredSearchRequest;
+			DoCompleted(response.Handle, response.Query, RequestKind.Deals, null, HttpStatusCode.RequestTimeout);
 		}
 
 		public static DataRequestService Current { get; private set; }

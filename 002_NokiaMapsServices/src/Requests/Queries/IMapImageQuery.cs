@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Nokia.Maps.Services.Entities;
 using Nokia.Maps.Services.Entities.Place;
-using Nokia.Maps.Services.Parsers.Json;
-using Nokia.Maps.Services.Parsers;
 using Nokia.Maps.Services.Dto;
 using Nokia.Maps.Services.Configuration;
 

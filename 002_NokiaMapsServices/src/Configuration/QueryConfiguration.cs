@@ -1,0 +1,4 @@
+namespace Nokia.Maps.Services.Configuration {
+	public class QueryConfiguration {
+	}
+}

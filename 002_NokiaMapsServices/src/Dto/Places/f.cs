@@ -1,0 +1,6 @@
+namespace Nokia.Maps.Services.Dto.Places
+{
+    public class f
+    {
+    }
+}

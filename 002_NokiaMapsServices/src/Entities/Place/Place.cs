@@ -1,0 +1,4 @@
+namespace Nokia.Maps.Services.Entities.Place {
+	public class Place {
+	}
+}

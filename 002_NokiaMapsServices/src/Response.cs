@@ -1,0 +1,4 @@
+namespace Nokia.Maps.Services {
+	public class Response {
+	}
+}

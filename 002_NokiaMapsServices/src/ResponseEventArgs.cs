@@ -1,0 +1,6 @@
+using System;
+
+namespace Nokia.Maps.Services {
+	internal class ResponseEventArgs : EventArgs {
+	}
+}

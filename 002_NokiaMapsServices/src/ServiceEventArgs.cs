@@ -1,0 +1,6 @@
+using System;
+
+namespace Nokia.Maps.Services {
+	public class ServiceEventArgs : EventArgs {
+	}
+}
