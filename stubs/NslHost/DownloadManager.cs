@@ -6,8 +6,6 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
     using System.Collections.Concurrent;
     using System.IO;
     using System.Linq;
-    using System.Threading;
-    using System.Threading.Tasks;
     using System.Xml.Linq;
     using Nokia.Omsi.Internal.Messaging.DataTypes.DownloadManager;
     using Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Server;
@@ -31,18 +29,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
         private static void Later(string url, Action<NokiaServiceLayerDownloadManagerEvents1Server> action)
         {
             var events = (NokiaServiceLayerDownloadManagerEvents1Server)Activator.GetObject(typeof(NokiaServiceLayerDownloadManagerEvents1Server), url);
-            Task.Run(() =>
-            {
-                try
-                {
-                    Thread.Sleep(50);
-                    action(events);
-                }
-                catch (Exception e)
-                {
-                    Console.WriteLine("Download manager event failed: {0}", e);
-                }
-            });
+            Program.Later(() => action(events));
         }
 
         public long SetProxy(long AccessType, string ProxyURL, string ProxyBypass)

@@ -9,8 +9,6 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
     using System.Linq;
     using System.Runtime.Remoting.Metadata.W3cXsd2001;
     using System.Text;
-    using System.Threading;
-    using System.Threading.Tasks;
     using Nokia.Omsi.Internal.Messaging.DataTypes;
     using Nokia.Omsi.Internal.Messaging.DataTypes.Extended;
     using Nokia.Omsi.Internal.Messaging.Extended.v10.Server;
@@ -146,23 +144,15 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
         private int Start(string sessionId, string actionId, string connectionId, Action<NokiaServiceLayerOmsiExEvents1Server, Phone> action)
         {
             var events = (NokiaServiceLayerOmsiExEvents1Server)Activator.GetObject(typeof(NokiaServiceLayerOmsiExEvents1Server), eventUrls[sessionId]);
-            Task.Run(() =>
+            Program.Later(() =>
             {
-                try
+                Phone phone = Phone.AtConnection(connectionId);
+                if (phone == null)
                 {
-                    Thread.Sleep(50);
-                    Phone phone = Phone.AtConnection(connectionId);
-                    if (phone == null)
-                    {
-                        events.ActionFailed(actionId, ConnectionNotFound, "No phone at connection " + connectionId + ".");
-                        return;
-                    }
-                    action(events, phone);
+                    events.ActionFailed(actionId, ConnectionNotFound, "No phone at connection " + connectionId + ".");
+                    return;
                 }
-                catch (Exception e)
-                {
-                    Console.WriteLine("Action {0} ended by {1}", actionId, e);
-                }
+                action(events, phone);
             });
             return 0;
         }

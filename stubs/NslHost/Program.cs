@@ -13,6 +13,7 @@ namespace NslHost
     using System.Runtime.Serialization.Formatters;
     using System.Text.RegularExpressions;
     using System.Threading;
+    using System.Threading.Tasks;
 
     public static class Program
     {
@@ -23,6 +24,23 @@ namespace NslHost
         public static string Local(string url)
         {
             return new UriBuilder(url) { Host = "127.0.0.1" }.Uri.ToString();
+        }
+
+        /// <summary>Sends events from another thread, after the call that started them has answered.</summary>
+        public static void Later(Action send)
+        {
+            Task.Run(() =>
+            {
+                try
+                {
+                    Thread.Sleep(50);
+                    send();
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("Sending events failed: {0}", e);
+                }
+            });
         }
 
         public static void Main()
