@@ -223,7 +223,8 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
         /// <summary>Asks the user whether the test passed on the phone and reports the answer as the result.</summary>
         public void phoneManualTest(string deviceConnectionID, byte[] testSet, string sessionID, string actionID)
         {
-            var choices = pendingChoices[actionID] = new BlockingCollection<int>();
+            // The answer is taken only from the session that started the test.
+            var choices = pendingChoices[sessionID + " " + actionID] = new BlockingCollection<int>();
             Start(sessionID, actionID, deviceConnectionID, (events, phone) =>
             {
                 string test = Encoding.UTF8.GetString(testSet);
@@ -231,7 +232,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
                 events.userInteraction(actionID, CustomDialog, 0, "Manual test",
                     "Did the " + test + " test pass on " + phone["model"] + "?", new[] { test }, ChoiceSetYesNo);
                 int choice = choices.Take();
-                pendingChoices.TryRemove(actionID, out choices);
+                pendingChoices.TryRemove(sessionID + " " + actionID, out choices);
                 events.ProgressReport(actionID, 101, "Running " + test, 100, 100);
                 string result = test + ": " + (choice == ChoiceYes ? "passed" : "failed");
                 events.phoneManualTestResult(actionID, new SoapBase64Binary(Encoding.UTF8.GetBytes(result)));
@@ -240,7 +241,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
 
         public void userInteractionResult(string sessionID, int choiceID, string textResult, string actionID)
         {
-            pendingChoices[actionID].Add(choiceID);
+            pendingChoices[sessionID + " " + actionID].Add(choiceID);
         }
     }
 }

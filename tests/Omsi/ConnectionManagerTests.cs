@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Nokia.Omsi.Data;
 using Nokia.Omsi.Internal;
 using Nokia.Omsi.Internal.Utils;
@@ -31,6 +32,27 @@ namespace Back.Tests.Omsi
             Assert.Single(manager.GetConnections());
             Assert.Throws<System.ArgumentException>(() => manager.GetConnection("USB2"));
             Assert.Equal(new[] { ConnectionStatus.PhoneConnected, ConnectionStatus.PhoneDisconnected, ConnectionStatus.ConnectionNotPresent }, seen.ToArray());
+        }
+
+        [Fact]
+        public void ListsConnectionsWhileAnotherThreadResetsThem()
+        {
+            var manager = new ConnectionManager(new ThreadSafeTracer("test"));
+            var one = new[] { new ConnectionDTO("USB1", true, "") };
+            var two = new[] { new ConnectionDTO("USB1", true, ""), new ConnectionDTO("USB2", true, "") };
+            manager.ResetConnections(one);
+            var resets = new Thread(() =>
+            {
+                for (int i = 0; i < 20000; i++)
+                {
+                    manager.ResetConnections(i % 2 == 0 ? two : one);
+                }
+            });
+            resets.Start();
+            while (resets.IsAlive)
+            {
+                Assert.InRange(manager.GetConnections().Count, 1, 2);
+            }
         }
     }
 }

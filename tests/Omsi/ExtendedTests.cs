@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Text;
 using Nokia.Omsi;
 using Nokia.Omsi.Data;
@@ -16,9 +17,12 @@ namespace Back.Tests.Omsi
 {
     public class TestModule : IModule
     {
+        private string sessionId = "test-session";
+
         public string SessionId
         {
-            get { return "test-session"; }
+            get { return sessionId; }
+            set { sessionId = value; }
         }
     }
 
@@ -26,6 +30,7 @@ namespace Back.Tests.Omsi
     public class ExtendedFixture : IDisposable
     {
         public readonly Loader Loader = HostFixture.NewLoader();
+        public readonly TestModule Module = new TestModule();
         public readonly ConnectionManager Connections = new ConnectionManager(new ThreadSafeTracer("test"));
         public readonly OmsiExtended Extended;
 
@@ -33,7 +38,7 @@ namespace Back.Tests.Omsi
         {
             Loader.LoadNsl();
             Connections.ResetConnections(new[] { new ConnectionDTO("USB1", true, "phone"), new ConnectionDTO("USB9", true, "nothing there") });
-            Extended = new OmsiExtended(new TestModule(), Loader.GetExtendedEndpoint(), (ushort)Loader.GetExtendedListeningPortNumber(), new ThreadSafeTracer("test"));
+            Extended = new OmsiExtended(Module, Loader.GetExtendedEndpoint(), (ushort)Loader.GetExtendedListeningPortNumber(), new ThreadSafeTracer("test"));
             Extended.SetApplicationInfo(new ApplicationInfo("Tests", "Back.Tests", "1.0"));
         }
 
@@ -47,12 +52,14 @@ namespace Back.Tests.Omsi
     [Collection("host")]
     public class ExtendedTests : IClassFixture<ExtendedFixture>
     {
+        private readonly TestModule module;
         private readonly OmsiExtended extended;
         private readonly Connection usb1;
         private readonly Connection usb9;
 
         public ExtendedTests(ExtendedFixture fixture)
         {
+            module = fixture.Module;
             extended = fixture.Extended;
             usb1 = fixture.Connections.GetConnection("USB1");
             usb9 = fixture.Connections.GetConnection("USB9");
@@ -142,6 +149,42 @@ namespace Back.Tests.Omsi
             extended.UserInteractionEvent -= answer;
             Assert.Equal("Did the keypad test pass on Model 5800?", asked);
             Assert.Equal("keypad: failed", Encoding.UTF8.GetString(result));
+        }
+
+        [Fact]
+        public void EveryListenerIsAskedAndTheAnswerKeepsTheSessionOfTheTest()
+        {
+            int asked = 0;
+            EventHandler<UserInteractionEventArgs> listen = (s, e) => asked++;
+            EventHandler<UserInteractionEventArgs> answer = (s, e) =>
+            {
+                // Another session starts a call on the same router before the answer goes back.
+                module.SessionId = "other-session";
+                extended.SetApplicationInfo(new ApplicationInfo("Tests", "Back.Tests", "1.0"));
+                extended.GetPhoneModelInfo(usb1, "RM-505");
+                module.SessionId = "test-session";
+                e.ChoiceIdResult = ChoiceId.Yes;
+            };
+            extended.UserInteractionEvent += listen;
+            extended.UserInteractionEvent += answer;
+            IAsyncResult pending = extended.BeginPhoneManualTest(usb1, Encoding.UTF8.GetBytes("display"), null, null);
+            extended.UserInteractionEvent -= listen;
+            extended.UserInteractionEvent -= answer;
+            Assert.True(pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)));
+            Assert.Equal("display: passed", Encoding.UTF8.GetString(extended.EndPhoneManualTest(pending)));
+            Assert.Equal(1, asked);
+        }
+
+        public class Probe : MarshalByRefObject
+        {
+        }
+
+        [Fact]
+        public void AnotherHostOnTheSharedEventChannelReportsThePortItListensOn()
+        {
+            var host = new RemotingHost(new RemotingHostInitParameters(typeof(Probe), "probe", "Probe", new ThreadSafeTracer("test")));
+            new TcpClient("127.0.0.1", host.ListeningPortNumber).Close();
+            host.Dispose();
         }
 
         [Fact]

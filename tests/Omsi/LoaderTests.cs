@@ -25,6 +25,26 @@ namespace Back.Tests.Omsi
         }
 
         [Fact]
+        public void NoServiceLayerKeyListsNoLocations()
+        {
+            RegistryKey installed = Registry.LocalMachine.OpenSubKey(ServiceLayerKey + "C");
+            object instPath = installed.GetValue("InstPath"), id = installed.GetValue("ID");
+            installed.Close();
+            Registry.LocalMachine.DeleteSubKeyTree(ServiceLayerKey);
+            try
+            {
+                Assert.Empty(Location.GetPreConfiguredOmsiLocations());
+            }
+            finally
+            {
+                installed = Registry.LocalMachine.CreateSubKey(ServiceLayerKey + "C");
+                installed.SetValue("InstPath", instPath);
+                installed.SetValue("ID", id);
+                installed.Close();
+            }
+        }
+
+        [Fact]
         public void LoadsReportsAndUnloadsTheHost()
         {
             Loader loader = HostFixture.NewLoader();

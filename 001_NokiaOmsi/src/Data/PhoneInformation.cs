@@ -154,9 +154,7 @@ namespace Nokia.Omsi.Data
             sb.AppendFormat("SupportedFunctions: {0}{1}", SupportedFunctions, Environment.NewLine);
             sb.AppendFormat("Psn: {0}{1}", Psn, Environment.NewLine);
             sb.Append("PartialBackupOptions:").Append(Environment.NewLine);
-            // Throws NullReferenceException when PartialBackupOptions is null, as after the
-            // parameterless constructor.
-            foreach (var option in PartialBackupOptions)
+            foreach (var option in PartialBackupOptions ?? new List<PartialBackupOption>())
             {
                 sb.Append(option).Append(Environment.NewLine);
             }

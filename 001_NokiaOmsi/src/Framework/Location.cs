@@ -69,20 +69,21 @@ namespace Nokia.Omsi.Framework
                 throw new ArgumentException("Not valid Service Layer identificator.", omsiLocationIdString);
             }
 
-            // The key is read from HKEY_LOCAL_MACHINE only and is never closed here.
-            RegistryKey registryPath = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Nokia\\Service Layer\\" + omsiLocationIdString);
+            // The key is read from HKEY_LOCAL_MACHINE only, and closed when this method leaves.
+            using (RegistryKey registryPath = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Nokia\\Service Layer\\" + omsiLocationIdString))
+            {
+                if (registryPath == null)
+                    throw new FrameworkRegistryException(String.Format("Omsi '{0}' Registry key not found.", omsiLocationIdString));
 
-            if (registryPath == null)
-                throw new FrameworkRegistryException(String.Format("Omsi '{0}' Registry key not found.", omsiLocationIdString));
+                // If InstPath holds something other than a string, this cast throws
+                // InvalidCastException.
+                string omsiFrameworkPath = (string)registryPath.GetValue("InstPath");
 
-            // If InstPath holds something other than a string, this cast throws
-            // InvalidCastException.
-            string omsiFrameworkPath = (string)registryPath.GetValue("InstPath");
+                if (omsiFrameworkPath == null)
+                    throw new FrameworkRegistryException(String.Format("InstPath value under key '{0}' was not found.", registryPath.ToString()));
 
-            if (omsiFrameworkPath == null)
-                throw new FrameworkRegistryException(String.Format("InstPath value under key '{0}' was not found.", registryPath.ToString()));
-
-            return omsiFrameworkPath;
+                return omsiFrameworkPath;
+            }
         }
 
         /// <summary>
@@ -116,11 +117,9 @@ namespace Nokia.Omsi.Framework
                 configText = reader.ReadToEnd();
             }
 
-            // Only the first <root_port> element with decimal digits is read. A pattern with one
-            // group always has Groups.Count of 2, even when nothing matches. A failed match yields
-            // "" and ToInt32 returns 0 for that.
+            // Only the first <root_port> element with decimal digits is read.
             Match m = Regex.Match(configText, @"<root_port>(\d+)</root_port>");
-            if (m.Groups.Count != 2)
+            if (!m.Success)
             {
                 throw new InvalidDataException("Root port number not found in Omsi configuration file.");
             }
@@ -167,23 +166,29 @@ namespace Nokia.Omsi.Framework
         public static IEnumerable<Location> GetPreConfiguredOmsiLocations()
         {
             List<Location> locations = new List<Location>();
-            // This assumes the base key exists. If it is missing, registryPath is null and
-            // GetSubKeyNames throws NullReferenceException.
-            RegistryKey registryPath = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Nokia\\Service Layer");
-
-            string[] subKeys = registryPath.GetSubKeyNames();
-
-            foreach (string key in subKeys)
+            // Without the base key nothing is installed, and the list stays empty.
+            using (RegistryKey registryPath = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Nokia\\Service Layer"))
             {
-                RegistryKey subKey = registryPath.OpenSubKey(key);
-                // Subkeys without an ID value, or with a non-string ID, are skipped. Any one
-                // invalid entry throws from the constructor and aborts the whole enumeration.
-                string locationId = subKey.GetValue("ID", String.Empty) as string;
+                if (registryPath == null)
+                    return locations;
 
-                if (locationId != String.Empty)
+                string[] subKeys = registryPath.GetSubKeyNames();
+
+                foreach (string key in subKeys)
                 {
-                    Location location = new Location(locationId);
-                    locations.Add(location);
+                    using (RegistryKey subKey = registryPath.OpenSubKey(key))
+                    {
+                        // Subkeys without an ID value, or with a non-string ID, are skipped. Any
+                        // one invalid entry throws from the constructor and aborts the whole
+                        // enumeration.
+                        string locationId = subKey.GetValue("ID", String.Empty) as string;
+
+                        if (!String.IsNullOrEmpty(locationId))
+                        {
+                            Location location = new Location(locationId);
+                            locations.Add(location);
+                        }
+                    }
                 }
             }
 

@@ -92,18 +92,20 @@ namespace Nokia.Omsi.Internal
         {
             List<Connection> connections = new List<Connection>();
 
-            // The key collection is a live view of the dictionary, and it is enumerated here
-            // without taking the lock.
-            Dictionary<string, Connection>.KeyCollection keys = this.connections.Keys;
-
-            // Do not use IEnumerable<KeyValuePair<string, Connection>>, 
-            // since it does not guarantee that the returned Connection instance is non-null
-            // when the collection is being modified.
-            foreach (string key in keys)
+            // The key collection is a live view of the dictionary, so it is enumerated under the
+            // lock that UpdateStatus and ResetConnections take.
+            lock (this.connections)
             {
-                // Each key is resolved through GetConnection, which takes the lock and throws
-                // ArgumentException if that key has been removed in the meantime.
-                connections.Add(this.GetConnection(key));
+                Dictionary<string, Connection>.KeyCollection keys = this.connections.Keys;
+
+                // Do not use IEnumerable<KeyValuePair<string, Connection>>, 
+                // since it does not guarantee that the returned Connection instance is non-null
+                // when the collection is being modified.
+                foreach (string key in keys)
+                {
+                    // Each key is resolved through GetConnection, which takes the same lock again.
+                    connections.Add(this.GetConnection(key));
+                }
             }
 
             return connections;
@@ -185,10 +187,10 @@ namespace Nokia.Omsi.Internal
                 // while enumerating it directly would throw.
                 foreach (Connection storedConnection in new List<Connection>(this.connections.Values))
                 {
-                    // This match ignores case while the dictionary keys are case-sensitive, so an
-                    // Id differing only in case keeps the stored entry alive.
+                    // This match is case-sensitive like the dictionary keys, so an entry whose Id
+                    // is listed only in another case is removed.
                     ConnectionDTO dtoFound = Array.Find(conns, 
-                        tmpDc => string.Equals(tmpDc.Id, storedConnection.Id, StringComparison.OrdinalIgnoreCase));
+                        tmpDc => string.Equals(tmpDc.Id, storedConnection.Id, StringComparison.Ordinal));
 
                     if (dtoFound == null)
                     {

@@ -717,7 +717,9 @@ namespace Nokia.Omsi.Extended.v10
             if (tempEventHandler != null)
             {
                 UserInteractionEventArgs args = new UserInteractionEventArgs(userInteractionData);
-                tempEventHandler.BeginInvoke(this, args, (AsyncCallback)delegate(IAsyncResult ar)
+                // BeginInvoke takes a single-target delegate only; this one calls every listener.
+                EventHandler<UserInteractionEventArgs> allListeners = tempEventHandler.Invoke;
+                allListeners.BeginInvoke(this, args, (AsyncCallback)delegate(IAsyncResult ar)
                 {
                     if (args.TextResult == null)
                     {
@@ -732,7 +734,7 @@ namespace Nokia.Omsi.Extended.v10
                     {
                         // Ignore exceptions
                     }
-                    tempEventHandler.EndInvoke(ar);
+                    allListeners.EndInvoke(ar);
                 }, null);
             }
         }

@@ -385,6 +385,7 @@ namespace Nokia.Omsi.Internal.Messaging
                 // Make sure we remove the action from the list
                 // before exiting the loop, or there will be a deadlock.
                 operations.Remove(actionId);
+                operation.OperationFinishedEvent.Close();
             }
         }
 
@@ -410,10 +411,11 @@ namespace Nokia.Omsi.Internal.Messaging
             timer.Start();
             do
             {
-                // In case the timeout value is smaller than the reset interval, adjust it here.
+                // In case the time left is smaller than the reset interval, adjust it here.
+                double timeLeft = Math.Max(timeout.TotalMilliseconds - timer.Elapsed.TotalMilliseconds, 0);
                 int shorterTimeout =
-                    timeout.TotalMilliseconds < DefaultResetInterval
-                        ? Convert.ToInt32(timeout.TotalMilliseconds)
+                    timeLeft < DefaultResetInterval
+                        ? Convert.ToInt32(timeLeft)
                         : DefaultResetInterval;
 
                 // Wait for the complete event for short times, and reset the timeout if needed.
@@ -431,6 +433,7 @@ namespace Nokia.Omsi.Internal.Messaging
                             // Make sure we remove the action from the list
                             // before exiting the loop, or there will be a deadlock.
                             operations.Remove(actionId);
+                            operation.OperationFinishedEvent.Close();
 
                             return result;
                         }
@@ -463,7 +466,12 @@ namespace Nokia.Omsi.Internal.Messaging
             }
             while (timer.Elapsed.TotalMilliseconds <= timeout.TotalMilliseconds);
 
-            // Time to throw..
+            // Time to throw, with the operation gone like a finished one..
+            lock (operations)
+            {
+                operations.Remove(actionId);
+                operation.OperationFinishedEvent.Close();
+            }
             throw new TimeoutException();
         }
 

@@ -54,29 +54,39 @@ namespace Nokia.Omsi.Internal.Utils
                 serverChannelReferenceCount++;
             }
 
-            wksTe = new WellKnownServiceTypeEntry(
-                this.initParameters.ObjectType,
-                this.initParameters.ObjectUri,
-                this.initParameters.Mode);
-
-            RemotingConfiguration.RegisterWellKnownServiceType(wksTe);
-
-            lock (serverChannelSyncObject)
+            try
             {
-                channelUrls = serverChannel.GetUrlsForUri(wksTe.ObjectUri);
+                wksTe = new WellKnownServiceTypeEntry(
+                    this.initParameters.ObjectType,
+                    this.initParameters.ObjectUri,
+                    this.initParameters.Mode);
+
+                RemotingConfiguration.RegisterWellKnownServiceType(wksTe);
+
+                lock (serverChannelSyncObject)
+                {
+                    channelUrls = serverChannel.GetUrlsForUri(wksTe.ObjectUri);
+                }
+
+                if (channelUrls.Length > 0)
+                {
+                    // HTTP channel supports only one URI for one client.
+                    this.endpoint = channelUrls[0];
+                }
+                else
+                {
+                    throw new ArgumentException(
+                        string.Format(
+                            "Could not define endpoint based on the given parameters: {0}.",
+                            this.initParameters));
+                }
             }
-
-            if (channelUrls.Length > 0)
+            catch
             {
-                // HTTP channel supports only one URI for one client.
-                this.endpoint = channelUrls[0];
-            }
-            else
-            {
-                throw new ArgumentException(
-                    string.Format(
-                        "Could not define endpoint based on the given parameters: {0}.",
-                        this.initParameters));
+                // Releases the count on the shared channel taken above, as no object is left to
+                // dispose.
+                Dispose(true);
+                throw;
             }
         }
 
@@ -139,7 +149,8 @@ namespace Nokia.Omsi.Internal.Utils
         /// </summary>
         public int ListeningPortNumber
         {
-            get { return this.initParameters.PortNumber; }
+            // The shared channel may have been created by another host, or on a free port for 0.
+            get { return new Uri(this.endpoint).Port; }
         }
 
         #endregion

@@ -21,6 +21,7 @@ namespace Nokia.Omsi.Internal.Messaging.Framework
             if (frameworkLoader == null) { throw new ArgumentNullException("frameworkLoader"); }
             this.tracer = tracer;
             moduleEndPoint = frameworkLoader.GetModuleEndpoint();
+            omsiExEndPoint = frameworkLoader.GetExtendedEndpoint();
             // The ports are cast to ushort without a check, so values outside 0 to 65535 wrap.
             clientPortNumber = (ushort)frameworkLoader.ModuleClientServerPort();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using Nokia.Omsi.Framework;
 using Nokia.Omsi.Data;
 using Nokia.Omsi.Internal;
@@ -53,9 +54,9 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// </summary>
         internal void GetPhoneModelInfo(MessageRoutingParameters<PhoneModelInformation> args, string productType, Connection deviceConnectionId, String sessionId)
         {
-            // The session id is kept here because UserInteractionResult sends it back to the
-            // service without receiving it as a parameter. The value from the latest call wins.
-            sessionID = sessionId;
+            // The session id is kept for this action because UserInteractionResult sends it back
+            // to the service without receiving it as a parameter.
+            sessionIDs[args.ActionId] = sessionId;
             VerifySessionAndConnectionId(sessionId, deviceConnectionId);
             if (productType == null) { throw new ArgumentNullException("productType"); }
             // The operation is registered before the remote call so a completion or failure event
@@ -102,6 +103,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
                                           phoneModelInformation.modelImage.Value);
 
             Tracer.TraceVerbose("GetPhoneModelInfo completed:{0}ActionId:{1} {0}Phone model info: {2}", Environment.NewLine, actionId, phoneModelInformation);
+            sessionIDs.TryRemove(actionId, out _);
             // Passes true as the last argument, unlike WriteQueuedSettingsFilesToPhoneResult,
             // which passes false.
             Operations.SetOperationAsComplete(actionId, omsiPhoneModelInformation, true);
@@ -129,7 +131,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         internal void WriteQueuedSettingsFilesToPhone(MessageRoutingParameters<string> args, Connection deviceConnectionId,
             String sessionId)
         {
-            sessionID = sessionId;
+            sessionIDs[args.ActionId] = sessionId;
             VerifySessionAndConnectionId(sessionId, deviceConnectionId);
             Operations.RegisterOperation<string>(args);
 
@@ -159,6 +161,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         {
             Tracer.TraceVerbose("GetPhoneModelInfo completed:{0}Action Id:{1}", Environment.NewLine, actionId);
             // The result value is the action id itself, since the event carries no payload.
+            sessionIDs.TryRemove(actionId, out _);
             Operations.SetOperationAsComplete(actionId, actionId.ToString(), false);
         }
 
@@ -170,7 +173,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             Connection deviceConnectionId, String sessionId)
         {
             // Stores the session id for later use by UserInteractionResult.
-            sessionID = sessionId;
+            sessionIDs[args.ActionId] = sessionId;
             VerifySessionAndConnectionId(sessionId, deviceConnectionId);
             if (phoneModelName == null) { throw new ArgumentNullException("phoneModelName"); }
             Operations.RegisterOperation<byte[]>(args);
@@ -198,6 +201,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         internal void GetPhoneTestDefinitionsResult(Guid actionId, byte[] testDefinitions)
         {
             Tracer.TraceVerbose("GetPhoneTestDefinitions completed:{0}ActionId:{1}", Environment.NewLine, actionId);
+            sessionIDs.TryRemove(actionId, out _);
             Operations.SetOperationAsComplete(actionId, testDefinitions, true);
         }
 
@@ -208,7 +212,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         internal void PhoneManualTest(MessageRoutingParameters<byte[]> args,
             byte[] testSet, Connection deviceConnectionId, String sessionId)
         {
-            sessionID = sessionId;
+            sessionIDs[args.ActionId] = sessionId;
             VerifySessionAndConnectionId(sessionId, deviceConnectionId);
             if (testSet == null) { throw new ArgumentNullException("testSet"); }
             Operations.RegisterOperation<byte[]>(args);
@@ -235,6 +239,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         internal void PhoneManualTestResult(Guid actionId, byte[] fullResult)
         {
             Tracer.TraceVerbose("PhoneManualTest completed:{0}ActionId:{1} {0}", Environment.NewLine, actionId);
+            sessionIDs.TryRemove(actionId, out _);
             Operations.SetOperationAsComplete(actionId, fullResult, true);
         }
 
@@ -254,8 +259,8 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         }
 
         /// <summary>
-        /// Uses the session id stored by the last asynchronous start call, not one passed in, so it
-        /// belongs to the most recent session used on this router.
+        /// Uses the session id stored by the asynchronous start call of this action, not one passed
+        /// in.
         /// </summary>
         internal void UserInteractionResult(int choiceID, string textResult, Guid actionID)
         {
@@ -267,7 +272,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
                 // The local interaction is marked completed before the reply is sent. If the send
                 // fails, it stays marked completed and a CommunicationException is thrown.
                 Operations.SetUserInteractionAsCompleted(actionID);
-                nokiaServiceLayerOmsiEx1Client.userInteractionResult(sessionID, choiceID, textResult, actionID.ToString());
+                nokiaServiceLayerOmsiEx1Client.userInteractionResult(sessionIDs[actionID], choiceID, textResult, actionID.ToString());
             }
             catch (Exception ex)
             {
@@ -653,6 +658,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         {
             ActionFailed omsiEx = new ActionFailed(resultCode, description);
             Tracer.TraceVerbose("Extended Message Router: Action failed:{0}Action Id:{1}{0}{2}{0}", Environment.NewLine, actionId, omsiEx);
+            sessionIDs.TryRemove(actionId, out _);
             Operations.SetOperationAsFailed(actionId, omsiEx);
         }
 
@@ -692,7 +698,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         #region Fields
         bool disposed;
         Guid channelId;
-        string sessionID;
+        ConcurrentDictionary<Guid, string> sessionIDs = new ConcurrentDictionary<Guid, string>();
         Internal.Utils.RemotingHost host;
         #endregion
         private INslOmsiEx1 nokiaServiceLayerOmsiEx1Client;

@@ -97,14 +97,13 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 
 			this.Tracer.TraceVerbose(
 				"Download Manager Message Router: Action failed:{0}SessionID:{1}{0}{2}{0}",
-				Environment.NewLine, sessionId, actionFailed);
+				Environment.NewLine, SessionID, actionFailed);
 			Guid actionID;
-			// The lookup uses the router's stored sessionId field, not the SessionID argument.
-			if (this.m_map_of_sessionID.TryGetValue(sessionId, out actionID))
+			if (this.m_map_of_sessionID.TryGetValue(SessionID, out actionID))
 			{
 				// Removed before the operation ends, so its caller can start the next action for the
 				// session at once.
-				this.m_map_of_sessionID.Remove(sessionId);
+				this.m_map_of_sessionID.Remove(SessionID);
 				this.Operations.SetOperationAsFailed(actionID, actionFailed);
 			}
 		}
@@ -143,7 +142,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			Guid actionId;
 			// Progress reaches an operation only while one is pending for the session. The entry
 			// is kept because more reports may follow.
-			if (this.m_map_of_sessionID.TryGetValue(sessionId, out actionId))
+			if (this.m_map_of_sessionID.TryGetValue(SessionID, out actionId))
 			{
 				this.Operations.SendProgressReport(actionId, progressReport);
 			}
