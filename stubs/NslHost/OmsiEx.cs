@@ -224,7 +224,8 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
         public void phoneManualTest(string deviceConnectionID, byte[] testSet, string sessionID, string actionID)
         {
             // The answer is taken only from the session that started the test.
-            var choices = pendingChoices[sessionID + " " + actionID] = new BlockingCollection<int>();
+            string pending = sessionID + " " + actionID;
+            var choices = pendingChoices[pending] = new BlockingCollection<int>();
             Start(sessionID, actionID, deviceConnectionID, (events, phone) =>
             {
                 string test = Encoding.UTF8.GetString(testSet);
@@ -232,7 +233,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10.Client
                 events.userInteraction(actionID, CustomDialog, 0, "Manual test",
                     "Did the " + test + " test pass on " + phone["model"] + "?", new[] { test }, ChoiceSetYesNo);
                 int choice = choices.Take();
-                pendingChoices.TryRemove(sessionID + " " + actionID, out choices);
+                pendingChoices.TryRemove(pending, out choices);
                 events.ProgressReport(actionID, 101, "Running " + test, 100, 100);
                 string result = test + ": " + (choice == ChoiceYes ? "passed" : "failed");
                 events.phoneManualTestResult(actionID, new SoapBase64Binary(Encoding.UTF8.GetBytes(result)));
