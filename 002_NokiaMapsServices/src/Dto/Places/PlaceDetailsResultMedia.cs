@@ -9,16 +9,16 @@ namespace Nokia.Maps.Services.Dto.Places
     [DataContract(Name = "PlaceDetailsResultMedia")]
     public class PlaceDetailsResultMedia
     {
-        private af<f> images;
-        private af<h> editorials;
-        private af<q> reviews;
+        private MediaCollection<PlaceImage> images;
+        private MediaCollection<PlaceEditorial> editorials;
+        private MediaCollection<PlaceReview> reviews;
 
         /// <summary>
         /// The member names must match the response's field names exactly; a missing field leaves
         /// the property null.
         /// </summary>
         [DataMember(Name = "images")]
-        public af<f> Images
+        public MediaCollection<PlaceImage> Images
         {
             get
             {
@@ -32,7 +32,7 @@ namespace Nokia.Maps.Services.Dto.Places
         }
 
         [DataMember(Name = "editorials")]
-        public af<h> Editorials
+        public MediaCollection<PlaceEditorial> Editorials
         {
             get
             {
@@ -46,7 +46,7 @@ namespace Nokia.Maps.Services.Dto.Places
         }
 
         [DataMember(Name = "reviews")]
-        public af<q> Reviews
+        public MediaCollection<PlaceReview> Reviews
         {
             get
             {

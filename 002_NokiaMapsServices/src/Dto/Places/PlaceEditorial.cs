@@ -1,6 +1,6 @@
 namespace Nokia.Maps.Services.Dto.Places
 {
-    public class af<T>
+    public class PlaceEditorial
     {
     }
 }

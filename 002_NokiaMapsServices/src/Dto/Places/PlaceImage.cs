@@ -1,6 +1,6 @@
 namespace Nokia.Maps.Services.Dto.Places
 {
-    public class h
+    public class PlaceImage
     {
     }
 }
