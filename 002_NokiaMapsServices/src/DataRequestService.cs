@@ -32,24 +32,24 @@ namespace Nokia.Maps.Services {
 		/// are always reported with status OK.
 		/// </summary>
 		void Search_Complete(object sender, EventArgs e) {
-			var response = sender as UnstructuredSearchRequest;
-			DoCompleted(response.Handle, response.Query, RequestKind.Deals, response.Result, HttpStatusCode.OK);
+			var search = sender as UnstructuredSearchRequest;
+			DoCompleted(search.Handle, search.Query, RequestKind.Deals, search.Result, HttpStatusCode.OK);
 		}
 
 		/// <summary>
 		/// A failed search still completes its handle, with no result.
 		/// </summary>
 		void Search_Faulted(object sender, EventArgs e) {
-			var response = sender as UnstructuredSearchRequest;
-			DoCompleted(response.Handle, response.Query, RequestKind.Deals, null, HttpStatusCode.ServiceUnavailable);
+			var search = sender as UnstructuredSearchRequest;
+			DoCompleted(search.Handle, search.Query, RequestKind.Deals, null, HttpStatusCode.ServiceUnavailable);
 		}
 
 		/// <summary>
 		/// A cancelled search still completes its handle, with no result.
 		/// </summary>
 		void Search_Cancelled(object sender, EventArgs e) {
-			var response = sender as UnstructuredSearchRequest;
-			DoCompleted(response.Handle, response.Query, RequestKind.Deals, null, HttpStatusCode.RequestTimeout);
+			var search = sender as UnstructuredSearchRequest;
+			DoCompleted(search.Handle, search.Query, RequestKind.Deals, null, HttpStatusCode.RequestTimeout);
 		}
 
 		public static DataRequestService Current { get; private set; }
