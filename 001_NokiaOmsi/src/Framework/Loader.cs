@@ -305,10 +305,10 @@ namespace Nokia.Omsi.Framework
             string loaderFileLocation = Path.Combine(omsiLocation, "nsl_loader.dll");
 
             // Create Dynamic type
-            var aNane = new AssemblyName("OmsiLoaderAssembly");
+            var assemblyName = new AssemblyName("OmsiLoaderAssembly");
             // A run-only dynamic assembly holds the P/Invoke declarations, so the native library
             // path is chosen at run time from the location instead of a fixed DllImport path.
-            AssemblyBuilder myAssemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(aNane,
+            AssemblyBuilder myAssemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(assemblyName,
                                                                                               AssemblyBuilderAccess.
                                                                                                   Run);
             ModuleBuilder myModuleBuilder = myAssemblyBuilder.DefineDynamicModule("OmsiLoaderModule");
@@ -359,11 +359,11 @@ namespace Nokia.Omsi.Framework
             loaderType = type.CreateType();
 
             // Create function delegates
-            omsiLoad = (omsiLoadDelegate)Delegate.CreateDelegate(typeof(omsiLoadDelegate), loaderType.GetMethod("NslLoad")) as omsiLoadDelegate;
+            omsiLoad = (omsiLoadDelegate)Delegate.CreateDelegate(typeof(omsiLoadDelegate), loaderType.GetMethod("NslLoad"));
             // The delegate signatures must match the parameter lists defined above; a mismatch
             // makes CreateDelegate throw here, not at call time.
-            omsiUnload = (omsiUnloadDelegate)Delegate.CreateDelegate(typeof(omsiUnloadDelegate), loaderType.GetMethod("NslUnload")) as omsiUnloadDelegate;
-            omsiGetReferenceCount = (omsiGetReferenceCountDelegate)Delegate.CreateDelegate(typeof(omsiGetReferenceCountDelegate), loaderType.GetMethod("NslGetReferenceCount")) as omsiGetReferenceCountDelegate;
+            omsiUnload = (omsiUnloadDelegate)Delegate.CreateDelegate(typeof(omsiUnloadDelegate), loaderType.GetMethod("NslUnload"));
+            omsiGetReferenceCount = (omsiGetReferenceCountDelegate)Delegate.CreateDelegate(typeof(omsiGetReferenceCountDelegate), loaderType.GetMethod("NslGetReferenceCount"));
         }
 
         /// <summary>
