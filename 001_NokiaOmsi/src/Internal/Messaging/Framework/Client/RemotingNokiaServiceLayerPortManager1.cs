@@ -21,9 +21,9 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client
         {
             if (!url.EndsWith("/"))
                 url += "/";
-            Type _jtype = this.GetType();
-            ConfigureProxy(_jtype, url + _jtype.Name);
-            _tp = Activator.GetObject(_jtype, url + _jtype.Name);
+            Type type = this.GetType();
+            ConfigureProxy(type, url + type.Name);
+            _tp = Activator.GetObject(type, url + type.Name);
         }
 
         public object RemotingReference
@@ -36,8 +36,7 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client
         {
             // The call goes through the remoting transparent proxy and is carried out by the
             // service layer, not locally.
-            long _jret = ((RemotingNokiaServiceLayerPortManager1)_tp).GetPort();
-            return _jret;
+            return ((RemotingNokiaServiceLayerPortManager1)_tp).GetPort();
         }
 
         [SoapMethod(SoapAction = "", ResponseXmlElementName = "FreePortResponse", ReturnXmlElementName = "Result", XmlNamespace = "http://www.vendor.example/servicelayer/portmanager1/", ResponseXmlNamespace = "http://www.vendor.example/servicelayer/portmanager1/")]
@@ -45,15 +44,13 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client
         {
             // Returns the service layer's long result code. Its meaning is defined by the remote
             // side.
-            long _jret = ((RemotingNokiaServiceLayerPortManager1)_tp).FreePort(Port);
-            return _jret;
+            return ((RemotingNokiaServiceLayerPortManager1)_tp).FreePort(Port);
         }
 
         [SoapMethod(SoapAction = "", ResponseXmlElementName = "RegisterPortResponse", ReturnXmlElementName = "Result", XmlNamespace = "http://www.vendor.example/servicelayer/portmanager1/", ResponseXmlNamespace = "http://www.vendor.example/servicelayer/portmanager1/")]
         public long RegisterPort(long Port)
         {
-            long _jret = ((RemotingNokiaServiceLayerPortManager1)_tp).RegisterPort(Port);
-            return _jret;
+            return ((RemotingNokiaServiceLayerPortManager1)_tp).RegisterPort(Port);
         }
 
         /// <summary>
@@ -63,8 +60,7 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client
         [SoapMethod(SoapAction = "", ResponseXmlElementName = "GetServiceResponse", ReturnXmlElementName = "ServerURL", XmlNamespace = "http://www.vendor.example/servicelayer/portmanager1/", ResponseXmlNamespace = "http://www.vendor.example/servicelayer/portmanager1/")]
         public String GetService(String InterfaceName)
         {
-            String _jret = ((RemotingNokiaServiceLayerPortManager1)_tp).GetService(InterfaceName);
-            return _jret;
+            return ((RemotingNokiaServiceLayerPortManager1)_tp).GetService(InterfaceName);
         }
 
         /// <summary>
@@ -75,8 +71,7 @@ namespace Nokia.Omsi.Internal.Messaging.Framework.Client
         {
             // Returns every server URL registered for the interface name, under the "ServerURLs"
             // element.
-            String[] _jret = ((RemotingNokiaServiceLayerPortManager1)_tp).GetAllServices(InterfaceName);
-            return _jret;
+            return ((RemotingNokiaServiceLayerPortManager1)_tp).GetAllServices(InterfaceName);
         }
     }
 }

@@ -22,9 +22,9 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			{	 
 				Url = Url + "/";
 			}	    
-			Type _jtype = GetType();
-			ConfigureProxy(_jtype, Url + _jtype.Name); 
-			_tp = Activator.GetObject(_jtype, Url + _jtype.Name);
+			Type type = GetType();
+			ConfigureProxy(type, Url + type.Name); 
+			_tp = Activator.GetObject(type, Url + type.Name);
 
             // Preloads the SOAP mapping for NslVariantPackageInfo so the remoting SOAP formatter
             // can resolve that XML type when it appears in messages.
@@ -44,8 +44,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			 ResponseXmlNamespace = "http://www.vendor.example/servicelayer/downloadmanager1/")]
 		public long SetProxy(long AccessType, string ProxyURL, string ProxyBypass)
 		{
-			long _jret = ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).SetProxy(AccessType, ProxyURL, ProxyBypass);
-			return _jret;
+			return ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).SetProxy(AccessType, ProxyURL, ProxyBypass);
 		}
 
 		/// <summary>
@@ -62,8 +61,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 		{
 			// CallbackUrl is where the service layer sends results such as Login3Result, and
 			// ActionId links that callback to this request.
-			long _jret = ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).Login3(Application, UserName, Password, CallbackUrl, ActionId, NolUrl, PostiUrl, Flags);
-			return _jret;
+			return ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).Login3(Application, UserName, Password, CallbackUrl, ActionId, NolUrl, PostiUrl, Flags);
 		}
 
 		[SoapMethod(
@@ -74,8 +72,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			 ResponseXmlNamespace = "http://www.vendor.example/servicelayer/downloadmanager1/")]
 		public long Logout(string SessionID)
 		{
-			long _jret = ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).Logout(SessionID);
-			return _jret;
+			return ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).Logout(SessionID);
 		}
 
 		[SoapMethod(
@@ -88,8 +85,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 		{
 			// The returned long is an immediate status. The package list itself arrives through
 			// the GetVariantPackagesInfoResult callback.
-			long _jret = ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).GetVariantPackagesInfo2(SessionID, TypeId, MinimumSoftwareVersion, Options, DowngradeEnabled, ShowNewest);
-			return _jret;
+			return ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).GetVariantPackagesInfo2(SessionID, TypeId, MinimumSoftwareVersion, Options, DowngradeEnabled, ShowNewest);
 		}
 
         [SoapMethod(
@@ -102,8 +98,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 		{
 			// The product codes arrive later through the GetListOfProductCodesResult callback, not
 			// in this return value.
-			long _jret = ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).GetListOfProductCodes2(SessionID, TypeId);
-			return _jret;
+			return ((RemotingNokiaServiceLayerDownloadManager1Client)_tp).GetListOfProductCodes2(SessionID, TypeId);
 		}
 	}
 }

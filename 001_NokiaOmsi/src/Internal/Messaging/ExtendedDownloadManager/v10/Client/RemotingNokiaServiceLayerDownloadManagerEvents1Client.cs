@@ -24,8 +24,8 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
             }
             // GetType() gives the runtime type, so a subclass would be reached under its own type
             // name, not under this class name.
-            Type _jtype = GetType();
-            ConfigureProxy(_jtype, Url + _jtype.Name);
+            Type type = GetType();
+            ConfigureProxy(type, Url + type.Name);
         }
 
         /// <summary>
@@ -53,8 +53,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
             // Casting _tp to this class routes the call through the remoting transparent proxy,
             // which turns it into a SOAP message. The method body never runs locally, so it does
             // not recurse.
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ActionFailed(SessionID, Code, Description);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ActionFailed(SessionID, Code, Description);
         }
 
         [SoapMethod(
@@ -67,8 +66,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
         {
             // Same pattern as ActionFailed, with localization, type and Windows API error details
             // added. Argument order must follow the SOAP parameter order.
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ActionFailed2(SessionID, Code, Description, Localization, Type, WinApiError, WinApiDescription);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ActionFailed2(SessionID, Code, Description, Localization, Type, WinApiError, WinApiDescription);
         }
 
         [SoapMethod(
@@ -81,8 +79,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
         {
             // Like ActionFailed2 but carries ActionId, so the failure can be matched to the action
             // that caused it.
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ActionFailed3(SessionID, ActionId, Code, Description, Localization, Type, WinApiError, WinApiDescription);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ActionFailed3(SessionID, ActionId, Code, Description, Localization, Type, WinApiError, WinApiDescription);
         }
 
         [SoapMethod(
@@ -93,8 +90,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			ResponseXmlNamespace = "http://www.vendor.example/servicelayer/downloadmanagerevents1/")]
         public int ProgressReport(string SessionID, int ActivityCode, string ActivityName, int ActivityProgress, int DownloadedSize)
         {
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ProgressReport(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ProgressReport(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize);
         }
 
         [SoapMethod(
@@ -107,8 +103,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
         {
             // Like ProgressReport, with TotalSize added. The sizes are int here, so values above
             // Int32.MaxValue cannot be carried.
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ProgressReport2(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize, TotalSize);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).ProgressReport2(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize, TotalSize);
         }
 
         [SoapMethod(
@@ -120,8 +115,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
         public int Login3Result(string SessionID, long ActionId)
         {
             // ActionId is a long here, while the routing parameters use Guid action ids.
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).Login3Result(SessionID, ActionId);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).Login3Result(SessionID, ActionId);
         }
 
         [SoapMethod(
@@ -132,8 +126,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			ResponseXmlNamespace = "http://www.vendor.example/servicelayer/downloadmanagerevents1/")]
         public int LogoutResult(string SessionID)
         {
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).LogoutResult(SessionID);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).LogoutResult(SessionID);
         }
 
         [SoapMethod(
@@ -146,8 +139,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
         {
             // VariantPackagesInfo is serialized as a SOAP array of NslVariantPackageInfo, which
             // the request proxy preloads for SOAP mapping.
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).GetVariantPackagesInfoResult(SessionID, VariantPackagesInfo, ShowNewest);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).GetVariantPackagesInfoResult(SessionID, VariantPackagesInfo, ShowNewest);
         }
 
         [SoapMethod(
@@ -158,8 +150,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Client
 			ResponseXmlNamespace = "http://www.vendor.example/servicelayer/downloadmanagerevents1/")]
         public int GetListOfProductCodesResult(string SessionID, string[] ProductCodes)
         {
-            int _jret = ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).GetListOfProductCodesResult(SessionID, ProductCodes);
-            return _jret;
+            return ((RemotingNokiaServiceLayerDownloadManagerEvents1Client)_tp).GetListOfProductCodesResult(SessionID, ProductCodes);
         }
     }
 }
