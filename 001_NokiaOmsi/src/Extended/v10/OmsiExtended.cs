@@ -697,11 +697,10 @@ namespace Nokia.Omsi.Extended.v10
             try
             {
                 this.tracer.TraceVerbose("ProgressCallback event received:{0}Action Id:{1}{0}{2}", Environment.NewLine, actionID, progressReportData);
-                EventHandler<ProgressEventArgs> tempEventHandler = handler;
-                if (tempEventHandler != null)
+                if (handler != null)
                 {
                     this.tracer.TraceVerbose("Sending event to listeners.");
-                    tempEventHandler(this, new ProgressEventArgs(progressReportData));
+                    handler(this, new ProgressEventArgs(progressReportData));
                 }
             }
             catch (Exception err)
@@ -713,13 +712,12 @@ namespace Nokia.Omsi.Extended.v10
 
         internal void UserInteractionCallback(Guid actionId, UserInteraction userInteractionData, EventHandler<UserInteractionEventArgs> handler)
         {
-            EventHandler<UserInteractionEventArgs> tempEventHandler = handler;
-            if (tempEventHandler != null)
+            if (handler != null)
             {
                 UserInteractionEventArgs args = new UserInteractionEventArgs(userInteractionData);
                 // BeginInvoke takes a single-target delegate only; this one calls every listener.
-                EventHandler<UserInteractionEventArgs> allListeners = tempEventHandler.Invoke;
-                allListeners.BeginInvoke(this, args, (AsyncCallback)delegate(IAsyncResult ar)
+                EventHandler<UserInteractionEventArgs> allListeners = handler.Invoke;
+                allListeners.BeginInvoke(this, args, delegate(IAsyncResult ar)
                 {
                     if (args.TextResult == null)
                     {

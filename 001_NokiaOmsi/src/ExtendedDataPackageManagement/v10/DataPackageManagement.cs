@@ -52,9 +52,7 @@ namespace Nokia.Omsi.ExtendedDataPackageManagement.v10
 		{
 			try
 			{
-				Nokia.Omsi.Data.DataPackageManagerMode mode = messageRouter.GetMode(this.module.SessionId);
-				
-				return mode;
+				return messageRouter.GetMode(this.module.SessionId);
 			}
 			catch(Exception ex)
 			{	
@@ -70,9 +68,7 @@ namespace Nokia.Omsi.ExtendedDataPackageManagement.v10
 		{			
 			try
 			{
-				string storageDirectory = this.messageRouter.GetStorageDirectory(this.module.SessionId);
-
-				return storageDirectory;
+				return this.messageRouter.GetStorageDirectory(this.module.SessionId);
 			}
 			catch(Exception ex)
 			{	
@@ -104,9 +100,7 @@ namespace Nokia.Omsi.ExtendedDataPackageManagement.v10
 		{
 			try
 			{
-				string[] directories = messageRouter.GetSearchDirectoryList(this.module.SessionId);
-
-				return directories;
+				return messageRouter.GetSearchDirectoryList(this.module.SessionId);
 			}
 			catch (Exception ex)
 			{	

@@ -397,16 +397,12 @@ namespace Nokia.Omsi.ExtendedDownloadManager.v10
             {
                 tracer.TraceVerbose("ProgressCallback event received:{0}Action Id:{1}{0}{2}", Environment.NewLine, actionID, progressReportData);
 
-                // The handler is copied to a local before the null check, so it cannot change
-                // between the check and the call.
-                EventHandler<ProgressEventArgs> targetDelegate = handler;
-
-                if (targetDelegate != null)
+                if (handler != null)
                 {
                     tracer.TraceVerbose("Sending event to listeners.");
                     // This runs on the thread that delivered the report, which may be the remoting
                     // listener thread. A handler exception is traced and rethrown to the router.
-                    targetDelegate(this, new ProgressEventArgs(progressReportData));
+                    handler(this, new ProgressEventArgs(progressReportData));
                 }
             }
             catch (Exception e)

@@ -816,8 +816,7 @@ namespace Nokia.Omsi.Internal.Messaging
         {
             lock (operations)
             {
-                bool bContains = operations.ContainsKey(actionId);
-                return bContains;
+                return operations.ContainsKey(actionId);
             }
         }
 

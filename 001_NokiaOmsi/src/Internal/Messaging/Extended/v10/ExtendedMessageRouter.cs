@@ -115,13 +115,12 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// </summary>
         private FunctionSupport GetFunctionSupport(Internal.Messaging.DataTypes.FunctionSupport functionSupport)
         {
-            FunctionSupport support = new FunctionSupport(functionSupport.usageSupported,
+            return new FunctionSupport(functionSupport.usageSupported,
                                                 functionSupport.backupSupported,
                                                 functionSupport.partialbackupSupported,
                                                 functionSupport.recoverySupported,
                                                 functionSupport.settingsSupported,
                                                 functionSupport.selftestSupported);
-            return support;
         }
 
         /// <summary>
@@ -531,10 +530,9 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
 
             try
             {
-                int returnValue = nokiaServiceLayerOmsiEx1Client.SetApplicationInfo(
+                return nokiaServiceLayerOmsiEx1Client.SetApplicationInfo(
                     appInfo.ApplicationVendor, appInfo.ApplicationName, appInfo.ApplicationVersion, sessionId
                     );
-                return returnValue;
             }
             catch (Exception ex)
             {

@@ -68,8 +68,6 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDataPackageManagement.v10
                 // Modes with no mapping below fall through and send 1, the same value as
                 // OfflineOnline.
                 long sendValue = 1;
-                // Init returnValue to a value different from success
-                long returnValue = -1;
                 switch (mode)
                 {
                     case DataPackageManagerMode.Online:
@@ -87,10 +85,9 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDataPackageManagement.v10
                         break;
                 }
 
-                returnValue = nokiaServiceLayerDataPackageManClient.SetMode(sendValue);
                 // The long result is cast to int and back to long, so values outside the int range
                 // are truncated.
-                return (int)returnValue;
+                return (int)nokiaServiceLayerDataPackageManClient.SetMode(sendValue);
             }
             catch (Exception exception)
             {
@@ -175,12 +172,9 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDataPackageManagement.v10
                 "SetStorageDirectory:{0}Directory:{1}{0}Session Id:{2}", Environment.NewLine, storageDirectory, sessionId);
             try
             {
-                // Init returnValue to a value different from success
-                long returnValue = -1;
-                returnValue = nokiaServiceLayerDataPackageManClient.SetStorageDirectory(storageDirectory);
                 // Same int truncation as SetMode: the service result is narrowed before being
                 // returned as long.
-                return (int)returnValue;
+                return (int)nokiaServiceLayerDataPackageManClient.SetStorageDirectory(storageDirectory);
             }
             catch (Exception exception)
             {

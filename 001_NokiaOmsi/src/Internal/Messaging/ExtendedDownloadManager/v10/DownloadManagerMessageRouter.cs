@@ -167,10 +167,8 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 
 			try
 			{
-				Int64 actionId = -1;
-				actionId = this.nokiaServiceLayerDownloadManagerClient.SetProxy((int)accessType,
+				return (int)this.nokiaServiceLayerDownloadManagerClient.SetProxy((int)accessType,
 					proxyURL, proxyBypass);
-				return (int) actionId;
 			}
 			catch (Exception ex)
 			{
@@ -214,7 +212,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 					UserName,
 					Password,
 					this.host.Endpoint,
-					(Int64) actionId, 
+					actionId, 
 					NolUrl,
 					PostiUrl, Flags);
 					
@@ -245,7 +243,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			this.sessionId = sessionId;
 
 			Guid actionID;
-			if(this.m_map_of_actionID.TryGetValue((Int64) actionId,out actionID))
+			if(this.m_map_of_actionID.TryGetValue(actionId,out actionID))
 			{
 				this.Operations.SetOperationAsComplete(actionID,
 												sessionId, true);
