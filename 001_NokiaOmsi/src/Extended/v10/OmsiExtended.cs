@@ -605,9 +605,9 @@ namespace Nokia.Omsi.Extended.v10
                 {
                     throw new ArgumentNullException("asyncResult");
                 }
-                AsyncResult<byte[]> saveAsyncResult = (AsyncResult<byte[]>)asyncResult;
+                AsyncResult<byte[]> asyncResultContent = (AsyncResult<byte[]>)asyncResult;
 
-                return this.messageRouter.WaitPhoneManualTestResult(saveAsyncResult.ActionId);
+                return this.messageRouter.WaitPhoneManualTestResult(asyncResultContent.ActionId);
             }
             catch (Exception e)
             {

@@ -151,9 +151,9 @@ namespace Nokia.Omsi.ExtendedDownloadManager.v10
 					throw new ArgumentNullException("asyncResult");
 				// Passing an IAsyncResult from another Begin method, or of another result type,
 				// throws InvalidCastException.
-				AsyncResult<string> reportAsyncResult = (AsyncResult<string>)asyncResult;
+				AsyncResult<string> asyncResultContent = (AsyncResult<string>)asyncResult;
 
-				return messageRouter.WaitLoginResult(reportAsyncResult.ActionId);
+				return messageRouter.WaitLoginResult(asyncResultContent.ActionId);
 			}
 			catch (Exception e)
 			{
@@ -215,9 +215,9 @@ namespace Nokia.Omsi.ExtendedDownloadManager.v10
 			{
 				if (asyncResult == null)
 					throw new ArgumentNullException("asyncResult");
-				AsyncResult<string> reportAsyncResult = (AsyncResult<string>)asyncResult;
+				AsyncResult<string> asyncResultContent = (AsyncResult<string>)asyncResult;
 
-				return messageRouter.WaitLogoutResult(reportAsyncResult.ActionId);
+				return messageRouter.WaitLogoutResult(asyncResultContent.ActionId);
 			}
 			catch (Exception e)
 			{
@@ -298,9 +298,9 @@ namespace Nokia.Omsi.ExtendedDownloadManager.v10
 			{
 				if (asyncResult == null)
 					throw new ArgumentNullException("asyncResult");
-				AsyncResult<VariantPackageInfo[]> reportAsyncResult = (AsyncResult<VariantPackageInfo[]>)asyncResult;
+				AsyncResult<VariantPackageInfo[]> asyncResultContent = (AsyncResult<VariantPackageInfo[]>)asyncResult;
 
-				return messageRouter.WaitGetVariantPackagesInfo2Result(reportAsyncResult.ActionId);
+				return messageRouter.WaitGetVariantPackagesInfo2Result(asyncResultContent.ActionId);
 			}
 			catch (Exception e)
 			{
@@ -371,9 +371,9 @@ namespace Nokia.Omsi.ExtendedDownloadManager.v10
 				if (asyncResult == null)
 					throw new ArgumentNullException("asyncResult");
 
-				AsyncResult<string[]> reportAsyncResult = (AsyncResult<string[]>)asyncResult;
+				AsyncResult<string[]> asyncResultContent = (AsyncResult<string[]>)asyncResult;
 
-				return messageRouter.WaitGetListOfProductCodes2Result(reportAsyncResult.ActionId);
+				return messageRouter.WaitGetListOfProductCodes2Result(asyncResultContent.ActionId);
 
             }
 			catch (Exception e)

@@ -33,11 +33,11 @@ namespace Nokia.Omsi.Internal.Messaging
 		}
 
 		protected static void VerifySessionAndConnectionId(string sessionId,
-			Connection connectionId)
+			Connection connection)
 		{
 			VerifySessionId(sessionId);
 
-			if (connectionId == null)
+			if (connection == null)
 			{
 				throw new ArgumentNullException("connection");
 			}

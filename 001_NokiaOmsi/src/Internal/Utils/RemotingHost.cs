@@ -36,7 +36,7 @@ namespace Nokia.Omsi.Internal.Utils
 
         private void InitCommunicationInterface()
         {
-            WellKnownServiceTypeEntry wksTe;
+            WellKnownServiceTypeEntry serviceTypeEntry;
 
             string[] channelUrls;
 
@@ -56,16 +56,16 @@ namespace Nokia.Omsi.Internal.Utils
 
             try
             {
-                wksTe = new WellKnownServiceTypeEntry(
+                serviceTypeEntry = new WellKnownServiceTypeEntry(
                     this.initParameters.ObjectType,
                     this.initParameters.ObjectUri,
                     this.initParameters.Mode);
 
-                RemotingConfiguration.RegisterWellKnownServiceType(wksTe);
+                RemotingConfiguration.RegisterWellKnownServiceType(serviceTypeEntry);
 
                 lock (serverChannelSyncObject)
                 {
-                    channelUrls = serverChannel.GetUrlsForUri(wksTe.ObjectUri);
+                    channelUrls = serverChannel.GetUrlsForUri(serviceTypeEntry.ObjectUri);
                 }
 
                 if (channelUrls.Length > 0)

@@ -32,10 +32,10 @@ namespace Nokia.Omsi.Internal.Messaging.Framework
         int GetIpPort(INslRoot root, EventHandler<StartupProgressEventArgs> startupProgressDelegate)
         {
 			tracer.TraceVerbose("Retrieving IP port manager end point.");
-			string framework_ipPortManager_endPoint;
+			string portManagerEndpoint;
 			try
 			{
-				framework_ipPortManager_endPoint = root.GetService(NslConsts.NSL_NAMESPACE_IP_PORT_MANAGER_1);
+				portManagerEndpoint = root.GetService(NslConsts.NSL_NAMESPACE_IP_PORT_MANAGER_1);
 			}
 			catch (Exception e)
 			{
@@ -44,13 +44,13 @@ namespace Nokia.Omsi.Internal.Messaging.Framework
 
             StartupProgress(startupProgressDelegate, 80);
 
-			tracer.TraceVerbose("Received ip port managed endpoint: {0}", framework_ipPortManager_endPoint);
-			if (String.IsNullOrEmpty(framework_ipPortManager_endPoint))
+			tracer.TraceVerbose("Received ip port managed endpoint: {0}", portManagerEndpoint);
+			if (String.IsNullOrEmpty(portManagerEndpoint))
 			{
 				throw new ServiceUnavailableException(String.Format("Could not get endpoint to {0}.", NslConsts.NSL_NAMESPACE_IP_PORT_MANAGER_1));
 			}
 
-			INslPortManager portManager = new RemotingNokiaServiceLayerPortManager1(framework_ipPortManager_endPoint);
+			INslPortManager portManager = new RemotingNokiaServiceLayerPortManager1(portManagerEndpoint);
 			tracer.TraceVerbose("Retrieving client port number.");
 			long clientPortNumber;
 			try

@@ -18,7 +18,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
     {
         #region Methods
 
-        #region Methods: Pubilc and internal
+        #region Methods: Public and internal
         /// <summary>
         /// Creates the outgoing client to the extended service and a local remoting host that
         /// receives its events, then registers this router with SessionTracker so Dispose can
@@ -52,12 +52,12 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// GetPhoneModelInfoResult with the same ActionId, and callers block on it with
         /// WaitGetPhoneModelInfoResult.
         /// </summary>
-        internal void GetPhoneModelInfo(MessageRoutingParameters<PhoneModelInformation> args, string productType, Connection deviceConnectionId, String sessionId)
+        internal void GetPhoneModelInfo(MessageRoutingParameters<PhoneModelInformation> args, string productType, Connection connection, String sessionId)
         {
             // The session id is kept for this action because UserInteractionResult sends it back
             // to the service without receiving it as a parameter.
             sessionIDs[args.ActionId] = sessionId;
-            VerifySessionAndConnectionId(sessionId, deviceConnectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (productType == null) { throw new ArgumentNullException("productType"); }
             // The operation is registered before the remote call so a completion or failure event
             // that arrives quickly still finds it.
@@ -70,7 +70,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
                 // The ActionId is sent as a string and comes back on the event channel to
                 // correlate the result. A failure here is wrapped, but the registered operation is
                 // left in place.
-                nokiaServiceLayerOmsiEx1Client.GetPhoneModelInfoAsync(deviceConnectionId.Id, productType, sessionId,
+                nokiaServiceLayerOmsiEx1Client.GetPhoneModelInfoAsync(connection.Id, productType, sessionId,
                     args.ActionId.ToString());
             }
             catch (Exception ex)
@@ -127,18 +127,18 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// Same register-then-call pattern as GetPhoneModelInfo. The string result type only
         /// carries the action id back on completion.
         /// </summary>
-        internal void WriteQueuedSettingsFilesToPhone(MessageRoutingParameters<string> args, Connection deviceConnectionId,
+        internal void WriteQueuedSettingsFilesToPhone(MessageRoutingParameters<string> args, Connection connection,
             String sessionId)
         {
             sessionIDs[args.ActionId] = sessionId;
-            VerifySessionAndConnectionId(sessionId, deviceConnectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             Operations.RegisterOperation<string>(args);
 
             Tracer.TraceVerbose("GetPhoneModelInfo:{0}{1}", Environment.NewLine, args);
 
             try
             {
-                nokiaServiceLayerOmsiEx1Client.WriteQueuedSettingsFilesToPhoneAsync(deviceConnectionId.Id, sessionId,
+                nokiaServiceLayerOmsiEx1Client.WriteQueuedSettingsFilesToPhoneAsync(connection.Id, sessionId,
                     args.ActionId.ToString());
             }
             catch (Exception ex)
@@ -169,11 +169,11 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// The operation is similar with GetPhoneModelInfo operation.
         /// </summary>
         internal void GetPhoneTestDefinitions(MessageRoutingParameters<byte[]> args, string phoneModelName,
-            Connection deviceConnectionId, String sessionId)
+            Connection connection, String sessionId)
         {
             // Stores the session id for later use by UserInteractionResult.
             sessionIDs[args.ActionId] = sessionId;
-            VerifySessionAndConnectionId(sessionId, deviceConnectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (phoneModelName == null) { throw new ArgumentNullException("phoneModelName"); }
             Operations.RegisterOperation<byte[]>(args);
 
@@ -181,7 +181,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
 
             try
             {
-                nokiaServiceLayerOmsiEx1Client.getPhoneTestDefinitions(deviceConnectionId.Id,
+                nokiaServiceLayerOmsiEx1Client.getPhoneTestDefinitions(connection.Id,
                     phoneModelName, sessionId,
                     args.ActionId.ToString());
             }
@@ -209,10 +209,10 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// PhoneManualTestResult.
         /// </summary>
         internal void PhoneManualTest(MessageRoutingParameters<byte[]> args,
-            byte[] testSet, Connection deviceConnectionId, String sessionId)
+            byte[] testSet, Connection connection, String sessionId)
         {
             sessionIDs[args.ActionId] = sessionId;
-            VerifySessionAndConnectionId(sessionId, deviceConnectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (testSet == null) { throw new ArgumentNullException("testSet"); }
             Operations.RegisterOperation<byte[]>(args);
 
@@ -220,7 +220,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
 
             try
             {
-                nokiaServiceLayerOmsiEx1Client.phoneManualTest(deviceConnectionId.Id,
+                nokiaServiceLayerOmsiEx1Client.phoneManualTest(connection.Id,
                     testSet, sessionId, args.ActionId.ToString());
             }
             catch (Exception ex)
@@ -452,9 +452,9 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             }
         }
 
-        internal int DoesPreserveUserDataOverFlash(Connection connectionId, string modelIdentifier, String sessionId)
+        internal int DoesPreserveUserDataOverFlash(Connection connection, string modelIdentifier, String sessionId)
         {
-            VerifySessionAndConnectionId(sessionId, connectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (string.IsNullOrEmpty(modelIdentifier)) { throw new ArgumentException("modelIdentifier"); }
 
             Tracer.TraceVerbose("DoesPreserveUserDataOverFlash:{0}Model identifier:{1}{0}Session Id:{2}", Environment.NewLine, modelIdentifier, sessionId);
@@ -462,7 +462,7 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             try
             {
                 return nokiaServiceLayerOmsiEx1Client.DoesPreserveUserDataOverFlash(
-                    connectionId.Id,
+                    connection.Id,
                     modelIdentifier,
                     sessionId
                     );
@@ -561,15 +561,15 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             }
         }
 
-        internal ExtendedPhoneInfo GetExtendedPhoneInfo(Connection connectionId, String sessionId)
+        internal ExtendedPhoneInfo GetExtendedPhoneInfo(Connection connection, String sessionId)
         {
-            VerifySessionAndConnectionId(sessionId, connectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
 
-            Tracer.TraceVerbose("GetExtendedPhoneInfo:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connectionId.Id);
+            Tracer.TraceVerbose("GetExtendedPhoneInfo:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connection.Id);
 
             try
             {
-                NslExtendedPhoneInfo info = nokiaServiceLayerOmsiEx1Client.GetExtendedPhoneInfo(connectionId.Id, sessionId);
+                NslExtendedPhoneInfo info = nokiaServiceLayerOmsiEx1Client.GetExtendedPhoneInfo(connection.Id, sessionId);
                 return new ExtendedPhoneInfo(info);
             }
             catch (Exception ex)
@@ -578,17 +578,17 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             }
         }
 
-        internal string LoadSettingsFromFile(Connection connectionId, PhoneSettingsFile settingsFile, String sessionId)
+        internal string LoadSettingsFromFile(Connection connection, PhoneSettingsFile settingsFile, String sessionId)
         {
-            VerifySessionAndConnectionId(sessionId, connectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (settingsFile == null) { throw new ArgumentNullException("settingsFile"); }
 
-            Tracer.TraceVerbose("LoadSettingsFromFile:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connectionId.Id);
+            Tracer.TraceVerbose("LoadSettingsFromFile:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connection.Id);
 
             try
             {
 
-                return nokiaServiceLayerOmsiEx1Client.LoadSettingsFromFile(connectionId.Id, GetNslSettingsFile(settingsFile), sessionId);
+                return nokiaServiceLayerOmsiEx1Client.LoadSettingsFromFile(connection.Id, GetNslSettingsFile(settingsFile), sessionId);
             }
             catch (Exception ex)
             {
@@ -596,17 +596,17 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             }
         }
 
-        internal int SaveSettingsToFile(Connection connectionId, PhoneSettingsFile settingsFile, string settings, String sessionId)
+        internal int SaveSettingsToFile(Connection connection, PhoneSettingsFile settingsFile, string settings, String sessionId)
         {
-            VerifySessionAndConnectionId(sessionId, connectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (settings == null) { throw new ArgumentNullException("values"); }
             if (settingsFile == null) { throw new ArgumentNullException("settingsFile"); }
 
-            Tracer.TraceVerbose("SaveSettingsToFile:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connectionId.Id);
+            Tracer.TraceVerbose("SaveSettingsToFile:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connection.Id);
 
             try
             {
-                return nokiaServiceLayerOmsiEx1Client.SaveSettingsToFile(connectionId.Id, GetNslSettingsFile(settingsFile), settings, sessionId);
+                return nokiaServiceLayerOmsiEx1Client.SaveSettingsToFile(connection.Id, GetNslSettingsFile(settingsFile), settings, sessionId);
             }
             catch (Exception ex)
             {
@@ -614,16 +614,16 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
             }
         }
 
-        internal int QueueSettingsFile(Connection connectionId, PhoneSettingsFile settingsFile, string sessionId)
+        internal int QueueSettingsFile(Connection connection, PhoneSettingsFile settingsFile, string sessionId)
         {
-            VerifySessionAndConnectionId(sessionId, connectionId);
+            VerifySessionAndConnectionId(sessionId, connection);
             if (settingsFile == null) { throw new ArgumentNullException("settingsFile"); }
 
-            Tracer.TraceVerbose("QueueSettingsFile:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connectionId.Id);
+            Tracer.TraceVerbose("QueueSettingsFile:{0}Session Id:{1}{0}Connection Id: {2}", Environment.NewLine, sessionId, connection.Id);
 
             try
             {
-                return nokiaServiceLayerOmsiEx1Client.QueueSettingsFile(connectionId.Id, GetNslSettingsFile(settingsFile), sessionId);
+                return nokiaServiceLayerOmsiEx1Client.QueueSettingsFile(connection.Id, GetNslSettingsFile(settingsFile), sessionId);
             }
             catch (Exception ex)
             {
@@ -654,10 +654,10 @@ namespace Nokia.Omsi.Internal.Messaging.Extended.v10
         /// </summary>
         public void ActionFailed(Guid actionId, int resultCode, string description)
         {
-            ActionFailed omsiEx = new ActionFailed(resultCode, description);
-            Tracer.TraceVerbose("Extended Message Router: Action failed:{0}Action Id:{1}{0}{2}{0}", Environment.NewLine, actionId, omsiEx);
+            ActionFailed actionFailed = new ActionFailed(resultCode, description);
+            Tracer.TraceVerbose("Extended Message Router: Action failed:{0}Action Id:{1}{0}{2}{0}", Environment.NewLine, actionId, actionFailed);
             sessionIDs.TryRemove(actionId, out _);
-            Operations.SetOperationAsFailed(actionId, omsiEx);
+            Operations.SetOperationAsFailed(actionId, actionFailed);
         }
 
         /// <summary>

@@ -109,12 +109,12 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDataPackageManagement.v10
             Tracer.TraceVerbose("GetMode:{0}Session Id:{1}", Environment.NewLine, sessionId);
             try
             {
-                long sendValue;
+                long modeValue;
                 // An unknown value from the service is reported as Offline rather than raising an
                 // error.
                 var returnMode = DataPackageManagerMode.Offline;
-                nokiaServiceLayerDataPackageManClient.GetMode(out sendValue);
-                switch (sendValue)
+                nokiaServiceLayerDataPackageManClient.GetMode(out modeValue);
+                switch (modeValue)
                 {
                     case 0:
                         returnMode = DataPackageManagerMode.Online;

@@ -34,10 +34,10 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Server
             // Code = target error code
 
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
             // The router is looked up by session Id, and the cast assumes the tracker returned a
             // DownloadManagerMessageRouter.
-            WS.ActionFailed2(SessionID, Code, Description, "", 0, "", "");
+            router.ActionFailed2(SessionID, Code, Description, "", 0, "", "");
         }
 
         [SoapMethodAttribute(XmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ReturnXmlElementName = "Result", ResponseXmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ResponseXmlElementName = "ActionFailed2Response", SoapAction = "")]
@@ -46,8 +46,8 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Server
             // Code = target error code
 
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
-            WS.ActionFailed2(SessionID, Code, Description, Localization, Type, WinApiError, WinApiDescription);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            router.ActionFailed2(SessionID, Code, Description, Localization, Type, WinApiError, WinApiDescription);
         }
 
         /// <summary>
@@ -60,8 +60,8 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Server
             // Code = target error code
 
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter((long)ActionId);
-            WS.ActionFailed3(SessionID, ActionId, Code, Description, Localization, Type, WinApiError, WinApiDescription);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter((long)ActionId);
+            router.ActionFailed3(SessionID, ActionId, Code, Description, Localization, Type, WinApiError, WinApiDescription);
         }
 
         [SoapMethodAttribute(XmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ReturnXmlElementName = "Result", ResponseXmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ResponseXmlElementName = "ProgressReportResponse", SoapAction = "")]
@@ -69,17 +69,17 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Server
         {
             // Legacy method, use ProgressReport2 instead
 
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
             // The legacy report carries no total size, so 0 is passed as TotalSize.
-            WS.ProgressReport2(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize, 0);
+            router.ProgressReport2(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize, 0);
         }
 
         [SoapMethodAttribute(XmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ReturnXmlElementName = "Result", ResponseXmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ResponseXmlElementName = "ProgressReport2Response", SoapAction = "")]
         public void ProgressReport2(string SessionID, int ActivityCode, string ActivityName, int ActivityProgress, int DownloadedSize, int TotalSize)
         {
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
-            WS.ProgressReport2(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize, TotalSize);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            router.ProgressReport2(SessionID, ActivityCode, ActivityName, ActivityProgress, DownloadedSize, TotalSize);
         }
 
         /// <summary>
@@ -89,34 +89,34 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10.Server
         public void Login3Result(string SessionID, long ActionId)
         {
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(ActionId);
-            WS.LoginResult(SessionID, ActionId);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(ActionId);
+            router.LoginResult(SessionID, ActionId);
         }
 
         [SoapMethodAttribute(XmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ReturnXmlElementName = "Result", ResponseXmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ResponseXmlElementName = "LogoutResultResponse", SoapAction = "")]
         public void LogoutResult(string SessionID)
         {
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
-            WS.LogoutResult(SessionID);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            router.LogoutResult(SessionID);
         }
 
         [SoapMethodAttribute(XmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ReturnXmlElementName = "Result", ResponseXmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ResponseXmlElementName = "GetVariantPackagesInfoResultResponse", SoapAction = "")]
         public void GetVariantPackagesInfoResult(string SessionID, NslVariantPackageInfo[] VariantPackagesInfo, long ShowNewest)
         {
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
             // Older-named events are routed to the "2" handlers on the router, so one code path
             // serves both event versions.
-            WS.GetVariantPackagesInfo2Result(SessionID, VariantPackagesInfo, ShowNewest);
+            router.GetVariantPackagesInfo2Result(SessionID, VariantPackagesInfo, ShowNewest);
         }
 
         [SoapMethodAttribute(XmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ReturnXmlElementName = "Result", ResponseXmlNamespace = "http://www.nokia.com/servicelayer/downloadmanagerevents1/", ResponseXmlElementName = "GetListOfProductCodesResultResponse", SoapAction = "")]
         public void GetListOfProductCodesResult(string SessionID, string[] ProductCodes)
         {
             // route message
-            DownloadManagerMessageRouter WS = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
-            WS.GetListOfProductCodes2Result(SessionID, ProductCodes);
+            DownloadManagerMessageRouter router = (DownloadManagerMessageRouter)SessionTracker.GetDownloadManagerRouter(SessionID);
+            router.GetListOfProductCodes2Result(SessionID, ProductCodes);
         }
     }
 }
