@@ -2,8 +2,6 @@ using System;
 using System.Runtime.Remoting.Metadata;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Runtime.InteropServices;
-using System.Runtime.Remoting.Metadata;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Runtime.Remoting.Services;
 using System.Runtime.Remoting.Messaging;
 using Nokia.Omsi.Internal.Messaging.DataTypes.Extended;
