@@ -92,7 +92,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 			string WinApiError, string WinApiDescription)
 		{
 			// Every failure reported this way is given code 1200, whatever code the service sent.
-			Code = 1200;
+			Code = (int)ErrorCode.NetworkError;
 			ActionFailed actionFailed = new ActionFailed(Code, Description);
 
 			this.Tracer.TraceVerbose(
@@ -114,7 +114,7 @@ namespace Nokia.Omsi.Internal.Messaging.ExtendedDownloadManager.v10
 		public void ActionFailed3(string SessionID, int ActionId, int Code, string Description,
 			string Localization, int Type, string WinApiError, string WinApiDescription)
 		{
-			Code = 1200;
+			Code = (int)ErrorCode.NetworkError;
 			ActionFailed actionFailed = new ActionFailed(Code ,Description);
 
 			this.Tracer.TraceVerbose(
