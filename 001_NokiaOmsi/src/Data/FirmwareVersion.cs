@@ -64,16 +64,16 @@ namespace Nokia.Omsi.Data {
         /// </summary>
         /// <returns>string value</returns>
         public override string ToString() {
-            StringBuilder seriesStr = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
 
             // Each field goes on its own line, after the type name and a colon.
-            seriesStr.Append(base.ToString()).Append(":").Append(Environment.NewLine).
+            builder.Append(base.ToString()).Append(":").Append(Environment.NewLine).
                 AppendFormat("FirmwareVersionID: {0}{1}", FirmwareVersionID, Environment.NewLine).
                 AppendFormat("Version: {0}{1}", Version, Environment.NewLine).
                 AppendFormat("ProductConfiguration: {0}{1}", ProductConfiguration, Environment.NewLine).
                 AppendFormat("Description: {0}{1}", Description, Environment.NewLine);
 
-            return seriesStr.ToString();
+            return builder.ToString();
         }
     }
 }

@@ -22,8 +22,8 @@ namespace Nokia.Omsi.Internal.Messaging
 		private ProgressDelegate omsiProgressEvent;
 		private IAsyncResult asyncResult;
 		private UserInteractionDelegate omsiUserInteraction;
-		private EventHandler<ProgressEventArgs> handler;
-		private EventHandler<UserInteractionEventArgs> userInteraction;
+		private EventHandler<ProgressEventArgs> progressEventHandler;
+		private EventHandler<UserInteractionEventArgs> userInteractionEventHandler;
 
 // Constructors
 //============================================================================
@@ -52,7 +52,7 @@ namespace Nokia.Omsi.Internal.Messaging
 			                              IAsyncResult asyncResult) : this(actionId, asyncResult)			
 		{
 			this.omsiProgressEvent = omsiProgressEvent;
-			this.handler	  = omsiProgressEventHandler;			
+			this.progressEventHandler	  = omsiProgressEventHandler;			
 		}
 
 		/// <summary>
@@ -66,9 +66,9 @@ namespace Nokia.Omsi.Internal.Messaging
 		{
 			this.actionId = actionId;
 			this.omsiUserInteraction = omsiUserInteraction;
-			this.userInteraction	 = userInteraction;
+			this.userInteractionEventHandler	 = userInteraction;
 			this.omsiProgressEvent = omsiProgressEvent;
-			this.handler			  = omsiProgressEventHandler;
+			this.progressEventHandler			  = omsiProgressEventHandler;
 		}
 
 		/// <summary>
@@ -83,7 +83,7 @@ namespace Nokia.Omsi.Internal.Messaging
 		                                  this(actionId, omsiProgressEvent, omsiProgressEventHandler, asyncResult)
 		{
 		    this.omsiUserInteraction = omsiUserInteraction;
-			this.userInteraction     = userInteraction;
+			this.userInteractionEventHandler     = userInteraction;
 		}
 	
 
@@ -104,7 +104,7 @@ namespace Nokia.Omsi.Internal.Messaging
 		/// </summary>
 		public EventHandler<UserInteractionEventArgs> UserInteractionEventHandler
 		{
-			get { return this.userInteraction; }
+			get { return this.userInteractionEventHandler; }
 		}
 
 		/// <summary>
@@ -137,7 +137,7 @@ namespace Nokia.Omsi.Internal.Messaging
 		/// </summary>
 		public EventHandler<ProgressEventArgs> ProgressEventHandler
 		{
-			get { return this.handler; }
+			get { return this.progressEventHandler; }
 		}
 
 
