@@ -190,7 +190,7 @@ namespace Nokia.Omsi.Internal
                     // This match is case-sensitive like the dictionary keys, so an entry whose Id
                     // is listed only in another case is removed.
                     ConnectionDTO dtoFound = Array.Find(conns, 
-                        tmpDc => string.Equals(tmpDc.Id, storedConnection.Id, StringComparison.Ordinal));
+                        dto => string.Equals(dto.Id, storedConnection.Id, StringComparison.Ordinal));
 
                     if (dtoFound == null)
                     {
